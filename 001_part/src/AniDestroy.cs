@@ -1,0 +1,11 @@
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+[System.Serializable]
+public class AniDestroy : MonoBehaviour {
+
+	public AniDestroy () {}
+	public virtual  void EndAni () {
+		Object.Destroy( this.gameObject);
+	}
+}

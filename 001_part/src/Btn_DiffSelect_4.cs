@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+
+[System.Serializable]
+public class Btn_DiffSelect_4 : MonoBehaviour {
+	public Btn_DiffSelect_4() {
+	}
+	/// <summary>
+	/// Sets difficulty 3 before opening the stage list, which reads Global.levelNum.
+	/// </summary>
+	public virtual void BtnAction() {
+        transform.parent.audio.Play();
+        int temp = 3;
+        Global.levelNum = temp;
+        UI_Main UIScr = (UI_Main) FindObjectOfType(typeof(UI_Main));
+        UIScr.StageListLevel();
+    }
+}

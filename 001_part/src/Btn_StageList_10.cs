@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Btn_StageList_10 : MonoBehaviour
+{
+		// 再生リスト 10選択
+		public virtual void BtnAction ()
+		{
+				//ステージのセーブデータ判定
+				int num = 9;
+				StageListAct script = (StageListAct)FindObjectOfType (typeof(StageListAct));
+				// Index 9 is list item 10, and it opens only when its saved info is above zero.
+				int i = script._GetStageInfo (num);
+				if (i > 0) {
+						SendMessage ("ShareStage", num);
+				}
+		}
+		
+		public virtual void Main ()
+		{
+		}
+}

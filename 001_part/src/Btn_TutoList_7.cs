@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Btn_TutoList_7 : MonoBehaviour
+{
+	//===============================================================================
+    public void BtnAction()
+    {
+    	int num = 6;
+    	TutorialListAct script =  (TutorialListAct)FindObjectOfType(typeof(TutorialListAct));
+    	
+    	// Tutorial 7 opens only when its saved state is above zero; ShareStage runs on this
+    	// object.
+    	if( script._GetStageInfo(num) > 0 )
+    		SendMessage ("ShareStage", num);
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Intro panel for a marathon stage: land icon and best lap count.
+/// </summary>
+[Serializable]
+public class IntroDescMaAct : MonoBehaviour
+{
+  private Transform BestRecObj = null;
+
+  private Transform landIconPrefab = null;
+
+  public virtual void Awake()
+  {
+    this.BestRecObj = this.transform.Find("bestRecordNum");
+  }
+
+  public virtual void Start()
+  {
+    this.landIconLoad();
+  }
+
+  public virtual void landIconLoad()
+  {
+    // The second prefix is "landIconMarathone", unlike "landIconMarathon0"; each name must match a
+    // prefab under Resources.
+    if (Global.stageNum < 9) {
+      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconMarathon0", (object)(Global.stageNum + 1)), typeof(Transform)));
+    } else {
+      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconMarathone", (object)(Global.stageNum + 1)), typeof(Transform)));
+    }
+    Transform transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.landIconPrefab);
+    transform.parent = this.transform.Find("landIconPoint");
+    transform.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+  }
+
+  public virtual void Update()
+  {
+  }
+
+  /// <summary>
+  /// Shows the lap record stored under "marathon_" plus the stage index, or 0 if no record exists.
+  /// </summary>
+  public virtual void DescStart()
+  {
+    ((TextMesh)((Component)this.BestRecObj).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt(RuntimeServices.op_Addition("marathon_", (object)Global.stageNum)));
+  }
+
+  public virtual void Main()
+  {
+  }
+}

@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+/// <summary>
+/// Runs once per completed lap. It shows the lap's coin reward, banks it right away, and updates
+/// the lap record.
+/// </summary>
+[Serializable]
+public class LapStarAct : MonoBehaviour
+{
+  public virtual void Start()
+  {
+    ((TextMesh)((Component)((Component)this).transform.Find("lapNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)Global.marathonLap);
+    int num;
+    // The reward grows by 20 each lap from 50: lap 1 gives 50, lap 19 gives 410, and lap 20 and
+    // later give a flat 500.
+    if (Global.marathonLap < 20) {
+      num = 50 + (Global.marathonLap - 1) * 20;
+    } else {
+      num = 500;
+    }
+    ((TextMesh)((Component)((Component)this).transform.Find("addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("+", (object)num);
+    Global.coin += num;
+    PlayerPrefs.SetInt("coin", Global.coin);
+    string text = RuntimeServices.op_Addition("marathon_", (object)Global.stageNum);
+    // A new record is saved and announced only when the lap count is strictly higher than the
+    // stored one.
+    if (Global.marathonLap > PlayerPrefs.GetInt(text)) {
+      ((Component)this).animation.PlayQueued("marathonLapNewRecordPop", QueueMode.PlayNow);
+      PlayerPrefs.SetInt(text, Global.marathonLap);
+    }
+  }
+
+  public virtual void Update()
+  {
+  }
+
+  public virtual void Main()
+  {
+  }
+}

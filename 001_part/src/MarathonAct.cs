@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+/// <summary>
+/// Lists the stored lap records of marathon stages 0 to 3 under children "marathon01" to
+/// "marathon04".
+/// </summary>
+[Serializable]
+public class MarathonAct : MonoBehaviour
+{
+  private Transform[] MarathonListObj = null;
+
+  private int[] marathonListInfo = null;
+
+  public virtual void Start()
+  {
+    this.marathonListInfo = new int[4];
+    this.MarathonListObj = new Transform[4];
+    for (int i = 0; i < 4; i++) {
+      this.MarathonListObj[i] = this.transform.Find(RuntimeServices.op_Addition("marathon0", (object)(i + 1)));
+    }
+    // Records must be loaded before SettingStage writes them into the text meshes.
+    this.LoadStageInfo();
+    this.SettingStage();
+  }
+
+  public virtual void Update()
+  {
+  }
+
+  public virtual void SettingStage()
+  {
+    int num = 0;
+    while (num < 4) {
+      ((TextMesh)((Component)((Component)this.MarathonListObj[num]).transform.Find("record")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)this.marathonListInfo[num]);
+      num++;
+    }
+  }
+
+  public virtual void LoadStageInfo()
+  {
+    for (int i = 0; i < 4; i++) {
+      string text = RuntimeServices.op_Addition("marathon_", (object)i);
+      this.marathonListInfo[i] = PlayerPrefs.GetInt(text);
+    }
+  }
+
+  public virtual void Main()
+  {
+  }
+}

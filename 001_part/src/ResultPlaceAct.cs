@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ResultPlaceAct : MonoBehaviour
+{
+
+    private GameObject[] CharSelectObj;
+
+    public virtual void Start()
+    {
+        // Only two characters exist, so charNumber must be 0 or 1.
+        this.CharSelectObj = new GameObject[2];
+        this.CharSelectObj[0] = (GameObject)GameObject.Find("MB02");
+        this.CharSelectObj[1] = (GameObject)GameObject.Find("MB03");
+        this.StartChar(Global.charNumber);
+        // Runs after the character is set so the banner is placed once the scene is ready.
+        AdBinding.SetBottom(0);
+    }
+
+    public virtual void StartChar(int num)
+    {
+        for (int i = 0; i < Extensions.get_length(CharSelectObj); i++)
+        {
+            this.CharSelectObj[i].SetActiveRecursively(false);
+        }
+        this.CharSelectObj[num].SetActiveRecursively(true);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

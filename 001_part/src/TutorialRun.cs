@@ -1,0 +1,342 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Drives the tutorial flow: loading, instruction messages, a countdown, then aiming rounds where
+/// the player turns toward a randomly chosen direction until the arrows run out.
+/// </summary>
+[System.Serializable]
+public class TutorialRun : MonoBehaviour
+{
+	public GameObject GuageCirclePref;
+
+	public Transform[] GuagePosition;
+
+	private TutorialText_1 MesScript;
+
+	private GameObject MessageBox;
+
+	private GameObject GUICamObj;
+
+	private TextMesh strTime;
+
+	private TutoArrowEvent ArrowScr;
+
+	private GameObject GuageObj;
+
+	private TutorialLevel currentPlay;
+
+	private int partClear;
+
+	private int arrowNum;
+
+	private bool fiexedTime;
+
+	private bool onUIState;
+
+	private int EventNumber;
+
+	private bool onGuage;
+
+	private float rotateSpeed;
+
+	public TutorialRun()
+	{
+		// -1 means no target is active; NumberIsDir returns false for it and Update never indexes
+		// GuagePosition with it.
+		EventNumber = -1;
+		rotateSpeed = 5f;
+	}
+
+	public virtual void Start()
+	{
+		currentPlay = TutorialLevel.loading;
+		Global.isCamMove = true;
+		GUICamObj = GameObject.Find("GUICamera");
+		// arrowNum is still 0 here, so the counter reads "Arrow:0" until Reset sets it to 5.
+		object obj = GameObject.Find("GUICamera/timeRecord/timeNumber").GetComponent(typeof(TextMesh));
+		strTime = (TextMesh)obj;
+		TextMesh textMesh = strTime;
+		object arrowNum = this.arrowNum;
+		textMesh.text = RuntimeServices.op_Addition("Arrow:", arrowNum);
+		object obj2 = GameObject.FindObjectOfType(typeof(TutorialText_1));
+		MesScript = (TutorialText_1)obj2;
+		object obj3 = GameObject.FindObjectOfType(typeof(TutoArrowEvent));
+		ArrowScr = (TutoArrowEvent)obj3;
+		MessageBox = GameObject.Find("tutorialMessage");
+		// The message box starts hidden and only appears once ShowTutorial runs after the loading
+		// screen.
+		MessageBox.SetActiveRecursively(false);
+		StartCoroutine_Auto(LoadingStart());
+	}
+
+	public virtual void Update()
+	{
+		if (currentPlay == TutorialLevel.play)
+		{
+			if (!Global.sensorController)
+			{
+				transform.Rotate(0f, Input.GetAxis("Horizontal") * rotateSpeed, 0f);
+			}
+			// The gauge exists only while the player faces the active target; turning away
+			// destroys it, and turning back creates a fresh one.
+			onGuage = NumberIsDir();
+			if (!onGuage)
+			{
+				if (GuageObj != null)
+				{
+					UnityEngine.Object.Destroy(GuageObj);
+				}
+				return;
+			}
+			if (GuageObj == null)
+			{
+				// EventNumber is 0 to 4 here, because NumberIsDir is false for any other value, so
+				// GuagePosition needs at least five entries.
+				UnityEngine.Object obj = Instantiate(GuageCirclePref, GuagePosition[EventNumber].position, GuagePosition[EventNumber].rotation);
+				GuageObj = (GameObject)obj;
+			}
+		}
+	}
+
+	public virtual void Reset()
+	{
+		UIOut();
+		EventNumber = -1;
+		// Each round restarts with five arrows and no active target.
+		arrowNum = 5;
+		TextMesh textMesh = strTime;
+		int num = arrowNum;
+		textMesh.text = RuntimeServices.op_Addition("Arrow:", num);
+		ArrowScr.HideArrow();
+	}
+
+	public virtual void SubArrowNum()
+	{
+		SendMessage("EffectSnd", 1);
+		arrowNum--;
+		TextMesh textMesh = strTime;
+		int num = arrowNum;
+		textMesh.text = RuntimeServices.op_Addition("Arrow:", num);
+		// When the last arrow is used, the target is cleared before the third message so Update
+		// stops drawing the gauge.
+		if (arrowNum <= 0)
+		{
+			EventNumber = -1;
+			ArrowScr.HideArrow();
+			ShowTutorialThree();
+		}
+	}
+
+	public virtual void ShowTutorial()
+	{
+		Reset();
+		currentPlay = TutorialLevel.comment;
+		partClear = 0;
+		MessageBox.SetActiveRecursively(true);
+		MesScript.OneMessage();
+	}
+
+	public virtual void ShowTutorialTwo()
+	{
+		Reset();
+		currentPlay = TutorialLevel.comment;
+		partClear = 1;
+		MessageBox.SetActiveRecursively(true);
+		MesScript.TwoMessage();
+	}
+
+	public virtual void ShowTutorialThree()
+	{
+		Reset();
+		currentPlay = TutorialLevel.comment;
+		partClear = 2;
+		MessageBox.SetActiveRecursively(true);
+		MesScript.ThreeMessage();
+		// Builds the key "stage_200_0_0"; storing 2 there records the tutorial as cleared.
+		string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("stage_", 200), "_"), 0), "_"), 0);
+		PlayerPrefs.SetInt(key, 2);
+	}
+
+	public virtual void ShowTutorialFour()
+	{
+		UIOut();
+		currentPlay = TutorialLevel.comment;
+		partClear = 3;
+		MessageBox.SetActiveRecursively(true);
+		MesScript.FourMessage();
+	}
+
+	public virtual void FiveMessage()
+	{
+		UIOut();
+		currentPlay = TutorialLevel.comment;
+		// partClear stays 3, the same value ShowTutorialFour sets.
+		partClear = 3;
+		MessageBox.SetActiveRecursively(true);
+		MesScript.FiveMessage();
+	}
+
+	public virtual IEnumerator CommentFromCount()
+	{
+		// Camera movement stays off from the countdown onward; only Start turns it on.
+		Global.isCamMove = false;
+		currentPlay = TutorialLevel.count;
+		yield return new WaitForSeconds(0.5f);
+		StartCoroutine_Auto(MassageCount());
+	}
+
+	public virtual IEnumerator MassageCount()
+	{
+		Transform prefabs = null;
+		UnityEngine.Object obj = Instantiate(Resources.Load("message/countAnim", typeof(Transform)));
+		prefabs = (Transform)obj;
+		prefabs.animation.Play();
+		// The time and UI panels pop in only once; UIOut resets the flag so a later countdown can
+		// show them again.
+		if (!onUIState)
+		{
+			GUICamObj.transform.Find("timeRecord").animation.Play("TimePop");
+			GUICamObj.transform.Find("UI_Anchor").animation.Play("UI_pop");
+			onUIState = true;
+		}
+		// Play state starts only after the count animation has finished, so aiming input is
+		// ignored during the countdown.
+		yield return new WaitForSeconds(prefabs.animation.clip.length);
+		currentPlay = TutorialLevel.play;
+		PlayEventshow();
+	}
+
+	public virtual void PlayEventshow()
+	{
+		if (arrowNum > 0)
+		{
+			// The int overload of Random.Range excludes the upper bound, giving 0 to 4, which
+			// matches the cases in NumberIsDir.
+			EventNumber = UnityEngine.Random.Range(0, 5);
+			ArrowScr.ShowArrow(EventNumber);
+		}
+	}
+
+	public virtual IEnumerator PlayEventHit()
+	{
+		// Clearing the target first stops Update from placing a gauge during the one second pause.
+		EventNumber = -1;
+		SubArrowNum();
+		ArrowScr.HideArrow();
+		yield return new WaitForSeconds(1f);
+		// If the last arrow sent the flow to the comment state, no new target is shown.
+		if (currentPlay == TutorialLevel.play)
+		{
+			PlayEventshow();
+		}
+	}
+
+	public virtual bool NumberIsDir()
+	{
+		int result;
+		if (EventNumber > -1)
+		{
+			// eulerAngles.y is in the range 0 to 360. The bands are 51-80, 17-51, 343-17 (wrapping
+			// through 0), 310-343 and 277-310; a target's lower bound is exclusive and its upper
+			// bound inclusive, so neighbouring targets never overlap.
+			float y = transform.eulerAngles.y;
+			switch (EventNumber)
+			{
+			case 0:
+				result = ((!(y <= 51f) && !(y > 80f)) ? 1 : 0);
+				break;
+			case 1:
+				result = ((!(y <= 17f) && !(y > 51f)) ? 1 : 0);
+				break;
+			case 2:
+				result = (((!(y < 0f) && y <= 17f) || (!(y <= 343f) && !(y > 360f))) ? 1 : 0);
+				break;
+			case 3:
+				result = ((!(y <= 310f) && !(y > 343f)) ? 1 : 0);
+				break;
+			case 4:
+				result = ((!(y <= 277f) && !(y > 310f)) ? 1 : 0);
+				break;
+			default:
+				result = 0;
+				break;
+			}
+		}
+		else
+		{
+			result = 0;
+		}
+		return result != 0;
+	}
+
+	public virtual void UIOut()
+	{
+		if (onUIState)
+		{
+			GUICamObj.transform.Find("timeRecord").animation.Play("TimeOut");
+			GUICamObj.transform.Find("UI_Anchor").animation.Play("UI_out");
+			onUIState = false;
+		}
+	}
+
+	public virtual IEnumerator LoadingStart()
+	{
+		Transform Loading = null;
+		UnityEngine.Object obj = Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
+		Loading = (Transform)obj;
+		Loading.animation.Play("loadingLoop");
+		yield return new WaitForSeconds(2f);
+		Loading.animation.Play("loadingOut");
+		ShowTutorial();
+	}
+
+	public virtual void LoadingLevel()
+	{
+		UnityEngine.Object obj = Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
+		Transform transform = (Transform)obj;
+		currentPlay = TutorialLevel.end;
+		transform.animation.PlayQueued("loadingLoop");
+	}
+
+	public virtual void PlayAndPause()
+	{
+		// Any time scale other than exactly 1 counts as paused, so this toggle always resumes to
+		// 1.
+		if (Time.timeScale == 1f)
+		{
+			Time.timeScale = 0f;
+			fiexedTime = true;
+		}
+		else
+		{
+			Time.timeScale = 1f;
+			fiexedTime = false;
+		}
+	}
+
+	public virtual bool _CompareCurrentPlay(TutorialLevel current)
+	{
+		int result;
+		if (current != currentPlay)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return result != 0;
+	}
+
+	public virtual bool _GetFiexedTime()
+	{
+		return fiexedTime;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

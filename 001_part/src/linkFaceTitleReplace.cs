@@ -1,0 +1,78 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class linkFaceTitleReplace : MonoBehaviour
+{
+    /// <summary>
+    /// Reads the saved rank value of each of the five steps of this stage into stageInfo, in step
+    /// order 0..4.
+    /// </summary>
+    public virtual void LoadStageInfo()
+    {
+        stageInfo = new int[5];
+        for (int i = 0; i < 5; i = checked(i + 1))
+        {
+            // Key has the form "stage_<land>_<step>_<stage>", e.g. land 2, step 0, stage 3 gives
+            // "stage_2_0_3". A missing key reads as 0.
+            string key =
+                RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(
+                                RuntimeServices.op_Addition("stage_", landNum),
+                                "_"
+                            ),
+                            i
+                        ),
+                        "_"
+                    ),
+                    stageNum
+                );
+            stageInfo[i] = PlayerPrefs.GetInt(key);
+        }
+    }
+
+    /// <summary>
+    /// Child objects are named "step01".."step05", so child i shows the saved value of step i-1.
+    /// </summary>
+    public virtual void Start()
+    {
+        int i = default(int);
+        LoadStageInfo();
+        i = 1;
+        for (; i <= 5; i = checked(i + 1))
+        {
+            steps = transform.Find(RuntimeServices.op_Addition("step0", i));
+            stepMesh = (MeshFilter)steps.GetComponent(typeof(MeshFilter));
+            // The saved value indexes faceMesh directly, so faceMesh must have an entry for every
+            // value that can be stored.
+            stepMesh.mesh = faceMesh[stageInfo[checked(i - 1)]];
+            Btn_FaceStage btn_FaceStage = (Btn_FaceStage)
+                steps.GetComponent(typeof(Btn_FaceStage));
+            bool enabled = default(bool);
+            // A step is enabled only when its saved value is non-zero. A missing key (0) leaves it
+            // disabled.
+            if (stageInfo[checked(i - 1)] != 0)
+                enabled = true;
+            btn_FaceStage._SetVar(landNum, checked(i - 1), stageNum, enabled);
+        }
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    private Transform steps;
+    private int[] stageInfo;
+    private MeshFilter stepMesh;
+    public int stageNum;
+    public int landNum;
+    public Mesh[] faceMesh;
+}

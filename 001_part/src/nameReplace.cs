@@ -1,0 +1,34 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class nameReplace : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        nameText = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+        // landNum 99 uses the marathon name list, values below 99 use the stage list. Above 99
+        // names stays null and the next line fails.
+        if (Global.landNum == 99)
+            names = (Transform)
+                Resources.Load("prefabs/marathonNameList", typeof(Transform));
+        else if (Global.landNum < 99)
+            names = (Transform)
+                Resources.Load("prefabs/stageNameList", typeof(Transform));
+        nameList nameList = (nameList)names.GetComponent(typeof(nameList));
+        nameText.text = nameList.names[Global.stageNum];
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    private TextMesh nameText;
+    private Transform names;
+}

@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class rankBox : MonoBehaviour
+{
+    public virtual void setRankNo(int r)
+    {
+        rankNo = r;
+    }
+
+    /// <summary>
+    /// Loads six saved best times per land/level/stage. The key has the form
+    /// "Rank_&lt;land&gt;_&lt;level&gt;_&lt;stage&gt;_&lt;i&gt;". A missing key reads 0, which
+    /// means "no record".
+    /// </summary>
+    public virtual void RankLoad()
+    {
+        numRank = new int[6];
+        for (
+            int i = 0;
+            i < Extensions.get_length(numRank);
+            i = checked(i + 1)
+        )
+            numRank[i] = PlayerPrefs.GetInt(
+                RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(
+                                RuntimeServices.op_Addition(
+                                    RuntimeServices.op_Addition(
+                                        RuntimeServices.op_Addition(
+                                            "Rank_",
+                                            Global.landNum
+                                        ),
+                                        "_"
+                                    ),
+                                    Global.levelNum
+                                ),
+                                "_"
+                            ),
+                            Global.stageNum
+                        ),
+                        "_"
+                    ),
+                    i
+                )
+            );
+    }
+
+    public virtual void limitTimLoad()
+    {
+        // Path example: stageNum 0, levelNum 1 gives
+        // "prefabs/stageDifficultTime1/stage1_dif2Time". The prefab must carry a stageProperty.
+        rankObj = (GameObject)
+            Resources.Load(
+                RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(
+                                "prefabs/stageDifficultTime1/stage",
+                                checked(Global.stageNum + 1)
+                            ),
+                            "_dif"
+                        ),
+                        checked(Global.levelNum + 1)
+                    ),
+                    "Time"
+                ),
+                typeof(GameObject)
+            );
+        getRankTime = (stageProperty)
+            rankObj.GetComponent(typeof(stageProperty));
+    }
+
+    public virtual IEnumerator setupDisplay()
+    {
+        RankLoad();
+        limitTimLoad();
+        int i = default(int);
+        TextMesh textMesh = null;
+        int num = default(int);
+        int num2 = default(int);
+        string text = null;
+        MeshFilter meshFilter = null;
+        i = 0;
+        while (i < 6)
+        {
+            if (numRank[i] > 0)
+            {
+                // Times are stored in hundredths: 1234 shows as "12.34 sec", 1205 shows as "12.05
+                // sec" because of the added leading zero.
+                num = numRank[i] / 100;
+                num2 = numRank[i] % 100;
+                if (num2 > 9)
+                    text =
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(
+                                RuntimeServices.op_Addition(
+                                    RuntimeServices.op_Addition(string.Empty, num),
+                                    "."
+                                ),
+                                num2
+                            ),
+                            " sec"
+                        );
+                else
+                    text =
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(
+                                RuntimeServices.op_Addition(
+                                    RuntimeServices.op_Addition(string.Empty, num),
+                                    ".0"
+                                ),
+                                num2
+                            ),
+                            " sec"
+                        );
+            }
+            else
+                text = " -  -      -  - ";
+            textMesh = (TextMesh)
+                rankNum[i].GetComponent(typeof(TextMesh));
+            textMesh.text = text;
+            meshFilter = (MeshFilter)
+                rankfaceObj[i].GetComponent(typeof(MeshFilter));
+            // These checks run in order from worst to best, so the last one that passes sets the
+            // face. timeLimit is in seconds, hence ×100. Zero (no record) always gets faceMesh[4].
+            if (numRank[i] > getRankTime.timeLimit[3] * 100 || numRank[i] == 0)
+                meshFilter.mesh = this.faceMesh[4];
+            if (numRank[i] <= getRankTime.timeLimit[3] * 100 && numRank[i] != 0)
+                meshFilter.mesh = this.faceMesh[3];
+            if (numRank[i] <= getRankTime.timeLimit[2] * 100 && numRank[i] != 0)
+                meshFilter.mesh = this.faceMesh[2];
+            if (numRank[i] <= getRankTime.timeLimit[1] * 100 && numRank[i] != 0)
+                meshFilter.mesh = this.faceMesh[1];
+            if (numRank[i] <= getRankTime.timeLimit[0] * 100 && numRank[i] != 0)
+                meshFilter.mesh = this.faceMesh[0];
+            i = checked(i + 1);
+        }
+        yield return new WaitForSeconds(1);
+        // rankNo 0 means no highlight. Otherwise it selects child "shadePoint0<rankNo>", so valid
+        // values are 1..9.
+        if (rankNo > 0)
+        {
+            Transform transform = this.transform.Find(
+                RuntimeServices.op_Addition("shadePoint0", rankNo)
+            );
+            greenBar = (Transform)
+                Resources.Load("prefabs/greenShadeBar", typeof(Transform));
+            Transform transform2 = (Transform)UnityEngine.Object.Instantiate(greenBar);
+            base.audio.PlayOneShot(audioClip[0]);
+            transform2.parent = transform;
+            transform2.transform.localPosition = new Vector3(0, 0, 0);
+        }
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public Mesh[] faceMesh;
+    public Transform[] rankNum;
+    public Transform[] rankfaceObj;
+    public AudioClip[] audioClip;
+    private int[] numRank;
+    private GameObject rankObj;
+    private stageProperty getRankTime;
+    private Transform greenBar;
+    private int rankNo;
+}
