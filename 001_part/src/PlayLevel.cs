@@ -1,0 +1,14 @@
+public enum PlayLevel
+{
+	loading,
+	video,
+	comment,
+	count,
+	play,
+	goin,
+	goinTouch,
+	result,
+	gameOver,
+	tutorialEnd,
+	end
+}

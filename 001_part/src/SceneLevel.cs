@@ -1,0 +1,9 @@
+public enum SceneLevel
+{
+	loading,
+	animation,
+	main,
+	option,
+	select,
+	help
+}

@@ -1,0 +1,9 @@
+public enum TutorialLevel
+{
+	loading,
+	comment,
+	count,
+	play,
+	tutorialEnd,
+	end
+}
