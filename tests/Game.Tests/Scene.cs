@@ -10,7 +10,7 @@ public abstract class SceneTest
 	protected SceneTest()
 	{
 		Host.Reset();
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "playerprefs-test.txt");
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "playerprefs-" + System.Environment.ProcessId + ".txt");
 		PlayerPrefs.DeleteAll();
 		Global.titleEvent = 0;
 		Global.controlMethod = 0;
