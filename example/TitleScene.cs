@@ -36,7 +36,7 @@ public static class TitleScene
 		ui.TextBoxObj = textBox;
 		ui.TitlePref = Prefab("TitlePref", root => Child(root, "titleTitle"));
 		ui.TitleMenuPref = Prefab("TitleMenu", root => {
-			Button(root, "Btn_Option", "BtnOver", typeof(Btn_Option));
+			foreach (string b in new[] { "Btn_Option", "Btn_Help", "Btn_Char", "Btn_Run" }) Button(root, b, "BtnOver", Script(b));
 		});
 		ui.TopMenuPref = Prefab("TopMenu", root => {
 			root.gameObject.AddComponent<TopMenuAct>();
@@ -64,6 +64,105 @@ public static class TitleScene
 			slider.gameObject.AddComponent<Btn_Slider>();
 			Button(root, "Btn_Title", "BtnOver", typeof(Btn_Title));
 		});
+		new GameObject("SoundOneShot").AddComponent<SoundOneShot1>();
+		GameObject character = new GameObject("mainCharactor");
+		Child(character.transform, "MB02");
+		Child(character.transform, "MB03");
+		character.AddComponent<MainCharactorAct>();
+
+		ui.HelpScenePref = Prefab("HelpScene", root => {
+			Child(root, "help");
+			root.position = new Vector3(0f, -4f, 0f);
+			root.localScale = new Vector3(250f, 0.8f, 0.1f);
+			root.gameObject.tag = "HelpDrag";
+			root.gameObject.AddComponent<BoxCollider>();
+			root.gameObject.AddComponent<Btn_HelpMove>();
+		});
+		ui.CharSelectPref = Prefab("CharSelect", root => {
+			root.gameObject.AddComponent<CharSelectAct>();
+			Clip(root, "charMenuOut", 0.5f, "EndCharScene");
+			Child(root, "checkIcon");
+			Button(root, "charIcon01", "BtnOver", typeof(Btn_CharSelect_1));
+			Transform icon = Button(root, "charIcon02", "BtnOver", typeof(Btn_CharSelect_2)).transform;
+			Child(icon, "lockIconAnchor");
+			Text(Child(icon, "unlockByCoin"), "unlockCoinNum");
+			Button(root, "Btn_Title", "BtnOver", typeof(Btn_Title));
+		});
+		ui.SelectLandPref = Prefab("SelectLand", root => {
+			Transform rows = Child(root, "UpDownLand");
+			Transform stage = Anchor(rows, "stageAnchor", 98f);
+			Button(stage, "Btn_Land01", "BtnOver", typeof(Btn_Land01));
+			Btn_LandStage landStage = (Btn_LandStage)Button(stage, "Btn_LandStage", "BtnNoOver", typeof(Btn_LandStage)).GetComponent(typeof(Btn_LandStage));
+			landStage.stage = 1;
+			landStage.audioClip = new[] { Clip("unlock") };
+			landStage.RockObj = Rock(landStage.transform, 100);
+			Transform faces = Child(stage, "faceStage");
+			for (int i = 1; i <= 5; i++) Meshed(Button(faces, "step0" + i, "BtnNoOver", typeof(Btn_FaceStage)).transform);
+			faces.gameObject.AddComponent<linkFaceTitleReplace>().faceMesh = Meshes("face", 5);
+			Child(stage, "clearFlag").gameObject.AddComponent<landClearFlag>();
+			Child(stage, "clearFlagFirst").gameObject.AddComponent<landClearFlagFirst>();
+
+			Transform tuto = Anchor(rows, "tutorialAnchor", 99.6f);
+			Button(tuto, "Btn_LandTutorial", "BtnOver", typeof(Btn_LandTutorial));
+			Button(tuto, "Btn_GotoTuto", "BtnNoOver", typeof(Btn_GotoTuto));
+			Button(tuto, "Btn_FaceTuto1", "BtnNoOver", typeof(Btn_FaceTuto1));
+			Button(tuto, "Btn_FaceTuto2", "BtnNoOver", typeof(Btn_FaceTuto2));
+			Transform tutoFaces = Child(tuto, "faceTuto");
+			for (int i = 1; i <= 7; i++) Meshed(Button(tutoFaces, "step0" + i, "BtnNoOver", typeof(Btn_FaceTuto)).transform);
+			linkFaceTitle7Replace tutoLink = tutoFaces.gameObject.AddComponent<linkFaceTitle7Replace>();
+			tutoLink.landNum = 200;
+			tutoLink.faceMesh = Meshes("face", 6);
+
+			Transform marathon = Anchor(rows, "marathonAnchor", 0f);
+			Button(marathon, "Btn_Land04", "BtnOver", typeof(Btn_Land04));
+			Btn_FaceMarathon face = (Btn_FaceMarathon)Button(marathon, "Btn_FaceMarathon", "BtnNoOver", typeof(Btn_FaceMarathon)).GetComponent(typeof(Btn_FaceMarathon));
+			face.audioClip = new[] { Clip("unlock") };
+			face.RockObj = Rock(face.transform, 300);
+			Transform record = Child(marathon, "faceMarathon");
+			Text(record, "record");
+			record.gameObject.AddComponent<linkFaceTitleMaReplace>();
+		});
+		ui.LandButtonPref = Prefab("LandButton", root => {
+			TOPButtonAct act = root.gameObject.AddComponent<TOPButtonAct>();
+			act.UpButton = Button(root, "Btn_TOPUPClick", "BtnOver", typeof(Btn_TOPUPClick));
+			Text(Child(act.UpButton.transform, "topButton"), "name");
+			act.DownButton = Button(root, "Btn_TOPDownClick", "BtnOver", typeof(Btn_TOPDownClick));
+			Text(Child(act.DownButton.transform, "bottomButton"), "name");
+		});
+		ui.DifficultyPref = Prefab("Difficulty", root => {
+			root.gameObject.AddComponent<DifficultyAct>().StarMesh = Meshes("star", 4);
+			for (int i = 1; i <= 5; i++) {
+				Meshed(Child(root, "difficultyStar0" + i));
+				Text(root, "diffPercent0" + i);
+				Button(root, "Btn_DiffSelect_" + i, "BtnOver", Script("Btn_DiffSelect_" + i));
+			}
+		});
+		ui.SelectListPref = Prefab("SelectList", root => {
+			StageListAct act = root.gameObject.AddComponent<StageListAct>();
+			act.MedalMesh = Meshes("medal", 4);
+			act.FaceMesh = Meshes("difficulty", 5);
+			act.FaceMat = new[] { new Material(), new Material() };
+			Text(Meshed(Child(root, "difficultyFace")), "difficultyText");
+			for (int i = 1; i <= 10; i++) {
+				Child(root, "lockIcon0" + i);
+				Meshed(Child(root, "medal0" + i));
+				Button(root, "Btn_StageList_" + i, "BtnOver", Script("Btn_StageList_" + i), typeof(Btn_StageShare));
+			}
+		});
+		ui.MarathonPref = Prefab("Marathon", root => {
+			root.gameObject.AddComponent<MarathonAct>();
+			for (int i = 1; i <= 4; i++) Text(Child(root, "marathon0" + i), "record");
+			Button(root, "Btn_GotoMaraton_1", "BtnOver", typeof(Btn_GotoMaraton_1));
+			Button(root, "Btn_GotoMaraton_2", "BtnOver", typeof(Btn_GotoMaraton_2));
+		});
+		ui.TutorialListPref = Prefab("TutorialList", root => {
+			root.gameObject.AddComponent<TutorialListAct>();
+			for (int i = 1; i <= 7; i++) {
+				Child(root, "lockIcon0" + i);
+				Button(root, "Btn_TutoList_" + i, "BtnOver", Script("Btn_TutoList_" + i), typeof(Btn_TutoShare));
+			}
+		});
+		ui.LoadingPref = Prefab("Loading", root => { });
 		return ui;
 	}
 
@@ -89,13 +188,55 @@ public static class TitleScene
 	{
 		Transform t = Child(parent, name);
 		t.position = NextSlot();
-		t.localScale = new Vector3(0.8f, 0.8f, 0.1f);
+		t.localScale = new Vector3(0.8f, 0.4f, 0.1f);
 		t.gameObject.tag = tag;
 		t.gameObject.AddComponent<BoxCollider>();
 		t.gameObject.AddComponent(tag == "BtnOverNS" ? typeof(ButtonOver1) : tag == "BtnNoOver" ? typeof(ButtonNoOver) : typeof(ButtonOver));
 		foreach (Type s in scripts) t.gameObject.AddComponent(s);
 		if (parent.gameObject.GetComponent(typeof(AudioSource)) == null) parent.gameObject.AddComponent<AudioSource>();
 		return t.gameObject;
+	}
+
+	/// <summary>A game script by name, for the numbered button scripts.</summary>
+	public static Type Script(string name)
+	{
+		return typeof(UI_Main).Assembly.GetType(name, true);
+	}
+
+	static Transform Anchor(Transform parent, string name, float x)
+	{
+		Transform t = Child(parent, name);
+		t.position = new Vector3(x, 0f, 0f);
+		return t;
+	}
+
+	static Transform Text(Transform parent, string name)
+	{
+		Transform t = Child(parent, name);
+		t.gameObject.AddComponent<TextMesh>();
+		return t;
+	}
+
+	static Transform Meshed(Transform t)
+	{
+		t.gameObject.AddComponent<MeshFilter>();
+		return t;
+	}
+
+	static Mesh[] Meshes(string name, int count)
+	{
+		Mesh[] meshes = new Mesh[count];
+		for (int i = 0; i < count; i++) meshes[i] = new Mesh { name = name + i };
+		return meshes;
+	}
+
+	/// <summary>A coin lock with its price, as RockState shows it.</summary>
+	static GameObject Rock(Transform parent, int price)
+	{
+		Transform rock = Child(parent, "rock");
+		Text(Child(Child(rock, "lockIcon"), "lockCost"), "Cost");
+		rock.gameObject.AddComponent<RockState>().coin = price;
+		return rock.gameObject;
 	}
 
 	static Vector3 NextSlot()
