@@ -70,6 +70,7 @@ public static class TitleScene
 		Child(character.transform, "MB03");
 		character.AddComponent<MainCharactorAct>();
 
+		// Btn_HelpMove slides the panel to its pages near x = 100, so it is wide enough to stay under the camera.
 		ui.HelpScenePref = Prefab("HelpScene", root => {
 			Child(root, "help");
 			root.position = new Vector3(0f, -4f, 0f);
@@ -89,6 +90,7 @@ public static class TitleScene
 			Button(root, "Btn_Title", "BtnOver", typeof(Btn_Title));
 		});
 		ui.SelectLandPref = Prefab("SelectLand", root => {
+			// UI_Main moves UpDownLand up and down by row; MouseBtnTitleAction drags the anchors within x 96.85..99.78.
 			Transform rows = Child(root, "UpDownLand");
 			Transform stage = Anchor(rows, "stageAnchor", 98f);
 			Button(stage, "Btn_Land01", "BtnOver", typeof(Btn_Land01));
@@ -183,7 +185,7 @@ public static class TitleScene
 		return t;
 	}
 
-	/// <summary>A button in its own place on the screen, with a box collider, the tag that the input script reads and its scripts.</summary>
+	/// <summary>A button in its own place on the screen (half a slot high, so a moved land row meets no other), with a box collider, the tag that the input script reads and its scripts.</summary>
 	public static GameObject Button(Transform parent, string name, string tag, params Type[] scripts)
 	{
 		Transform t = Child(parent, name);
