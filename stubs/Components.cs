@@ -200,6 +200,9 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour
 	{
 		public AnimationClip clip;
+		/// <summary>Plays the default clip when the object wakes. Off unless the host's asset has it on.</summary>
+		public bool playAutomatically;
+		bool autoPlayed;
 		Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		List<string> queue = new List<string>();
@@ -265,6 +268,13 @@ namespace UnityEngine
 				if (e.time > from && e.time <= to) SendMessage(e.functionName, e.intParameter);
 		}
 
+		internal void AutoPlay()
+		{
+			if (!playAutomatically || autoPlayed || clip == null) return;
+			autoPlayed = true;
+			Play();
+		}
+
 		internal void Advance(float dt)
 		{
 			foreach (AnimationState s in new List<AnimationState>(states.Values)) {
@@ -288,6 +298,7 @@ namespace UnityEngine
 			clips = new Dictionary<string, AnimationClip>(clips);
 			states = new Dictionary<string, AnimationState>();
 			queue = new List<string>();
+			autoPlayed = false;
 		}
 	}
 }

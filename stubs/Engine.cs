@@ -165,6 +165,7 @@ namespace UnityEngine
 		{
 			if (go.asset || go.destroyed) return;
 			foreach (Component c in go.components.ToArray()) {
+				if (c is Animation && go.active) ((Animation)c).AutoPlay();
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b == null || b.awoken || !go.active) continue;
 				b.awoken = true;

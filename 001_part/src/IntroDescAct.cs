@@ -60,12 +60,14 @@ public class IntroDescAct : MonoBehaviour
   }
 
   /// <summary>
-  /// Call after Awake has run; both steps use Transforms found there.
+  /// Call after Awake has run; every step uses Transforms found there.
   /// </summary>
   public virtual void DescStart()
   {
     this.BestRecordFunc();
     this.MedlaRecFunc();
+    this.DifficultFaceFunc(Global.levelNum);
+    this.DifficultTextFunc(Global.levelNum);
   }
 
   /// <summary>
