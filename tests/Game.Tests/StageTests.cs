@@ -37,4 +37,63 @@ public class StageTests : SceneTest
 		Assert.Equal(90f, StageScene.Runner.transform.eulerAngles.y, 0);
 		Assert.Empty(Host.errors);
 	}
+
+	[Fact]
+	public void S2_BoardsHazardsCoins()
+	{
+		Global.charEq_Head = 1;
+		StageScene.Build();
+		StageScene.StartPlay();
+		RunRun run = StageScene.Run;
+		Assert.Equal(3, Global.tuboNum);
+		Assert.Equal(1, Global.protectNum);
+		Host.Step(60);
+		Assert.Equal(17f, run.curSpeed);
+
+		StageScene.Swipe(new Vector2(480, 100), new Vector2(480, 400));
+		Assert.Equal(2, Global.tuboNum);
+		Host.Step(30);
+		Assert.Equal(21.25f, run.curSpeed);
+		StageScene.Trigger("activatorFaster");
+		Host.Step(30);
+		Assert.Equal(25.5f, run.curSpeed);
+		Assert.Equal(3, run._GetPlayerIsSlow());
+		StageScene.Trigger("activatorSlower");
+		Host.Step();
+		Assert.Equal(8.5f, run.curSpeed);
+		StageScene.Trigger("activatorJump");
+		Host.Step(10);
+		Assert.True(StageScene.Runner.transform.position.y > 2f);
+		StageScene.RunUntil(() => StageScene.Runner.transform.position.y == 0f, 120);
+		Host.Step();
+		Assert.Equal(8.5f, run.curSpeed);
+
+		StageScene.Trigger("activatorTurn");
+		Assert.True(Global.turnBoard);
+		Host.Step(60);
+		Assert.Equal(180f, StageScene.Runner.transform.eulerAngles.y, 0);
+
+		StageScene.Hit("blocker01", "blocker", new Vector3(0f, 0f, -1f));
+		Assert.True(run._GetColliderTime());
+		Assert.Equal(0, Global.protectNum);
+		Assert.Equal(0, run._GetBumpNum());
+		Host.Step(200);
+		StageScene.Hit("blocker02", "blocker", new Vector3(0f, 0f, -1f));
+		Assert.Equal(1, run._GetBumpNum());
+
+		GameObject star = StageScene.Trigger("starObj");
+		Assert.Equal(1, Global.coin);
+		Host.Step();
+		Assert.True(star == null);
+
+		Transform cam = GameObject.Find("Main Camera").transform;
+		GameObject bubble = new GameObject("blockBubble");
+		bubble.AddComponent<BoxCollider>();
+		bubble.AddComponent<TouchMe>().exploParticle = TitleScene.Prefab("particleIce", root => { });
+		bubble.transform.position = cam.position + cam.forward * 3f;
+		Vector3 at = bubble.transform.position;
+		Host.Tap(new Vector2(480, 320));
+		Assert.Equal(at.y - 100f, bubble.transform.position.y, 3);
+		Assert.Empty(Host.errors);
+	}
 }
