@@ -96,4 +96,36 @@ public class StageTests : SceneTest
 		Assert.Equal(at.y - 100f, bubble.transform.position.y, 3);
 		Assert.Empty(Host.errors);
 	}
+
+	[Fact]
+	public void S3_FinishAndResults()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		StageScene.PlayFor(21f);
+		StageScene.Trigger("starObj");
+		StageScene.Trigger("EndLine");
+		Assert.True(StageScene.Is(PlayLevel.goin));
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.goinTouch));
+		Assert.Equal(1, Global.medalNumber);
+		Assert.Equal(2100, PlayerPrefs.GetInt("Rank_0_0_0_0"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Rank_0_0_0_1"));
+		Assert.Equal(1 + 160 + 1, Global.coin);
+		Assert.Equal(Global.coin, PlayerPrefs.GetInt("coin"));
+		Assert.Equal(4, PlayerPrefs.GetInt("stage_0_0_0"));
+		Assert.Equal(1, PlayerPrefs.GetInt("stage_0_1_0"));
+
+		Host.Tap(new Vector2(480, 320));
+		Assert.True(StageScene.Is(PlayLevel.result));
+		Assert.NotNull(GameObject.Find("nextBox(Clone)"));
+		StageScene.Tap("Btn_ShowRank");
+		Assert.Equal("21.00 sec", StageScene.TextOf("rankBox(Clone)/rankNum01"));
+		Assert.Equal(" -  -      -  - ", StageScene.TextOf("rankBox(Clone)/rankNum02"));
+
+		StageScene.Tap("Btn_ResultRePlay");
+		Assert.Null(GameObject.Find("nextBox(Clone)"));
+		Assert.True(StageScene.Is(PlayLevel.count));
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		Assert.Empty(Host.errors);
+	}
 }
