@@ -884,6 +884,7 @@ public class RunRun : MonoBehaviour {
 		Global.thangyaSpeed = 0;
 		Global.isBubbleStopIOCount = 0;
 		Global.restoreFlag = 1;
+		Global.turnBoard = false;
 
 		tangya.renderer.material.mainTexture = runnerMainTexture;
 		// Assigns .material, which covers only the first material slot, while the bump face uses

@@ -128,4 +128,75 @@ public class StageTests : SceneTest
 		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
 		Assert.Empty(Host.errors);
 	}
+
+	[Fact]
+	public void S4_TimeOutAndCourseOut()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		StageScene.PlayFor(36f);
+		Assert.True(StageScene.Is(PlayLevel.gameOver));
+		Assert.NotNull(GameObject.Find("timeOutAnim(Clone)"));
+
+		StageScene.Tap("Btn_TimeOutRetry");
+		Assert.True(StageScene.Is(PlayLevel.count));
+		Assert.Null(GameObject.Find("timeOutAnim(Clone)"));
+		Assert.Equal("0.00", StageScene.TextOf("GUICamera/timeRecord/timeNumber"));
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		Host.Step(30);
+
+		StageScene.Trigger("ResponseBound");
+		Assert.True(StageScene.Is(PlayLevel.gameOver));
+		Assert.NotNull(GameObject.Find("courseOutAnim(Clone)"));
+		StageScene.Tap("Btn_OutRetry");
+		Assert.True(StageScene.Is(PlayLevel.count));
+		Assert.Null(GameObject.Find("courseOutAnim(Clone)"));
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void S5_PauseMenu()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		StageScene.Tap("Btn_Pause");
+		Assert.NotNull(GameObject.Find("inGameMenu(Clone)"));
+		StageScene.RunUntil(() => Time.timeScale == 0f, 60);
+		Assert.True(StageScene.Run._GetFiexedTime());
+		string time = StageScene.TextOf("GUICamera/timeRecord/timeNumber");
+		Host.Step(30);
+		Assert.Equal(time, StageScene.TextOf("GUICamera/timeRecord/timeNumber"));
+
+		StageScene.Tap("Btn_Resume");
+		Assert.Equal(1f, Time.timeScale);
+		StageScene.RunUntil(() => GameObject.Find("inGameMenu(Clone)") == null, 60);
+		Assert.True(StageScene.Is(PlayLevel.play));
+
+		StageScene.Tap("Btn_Pause");
+		StageScene.RunUntil(() => Time.timeScale == 0f, 60);
+		StageScene.Tap("Btn_Retry");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(StageScene.Is(PlayLevel.count));
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		Assert.Null(GameObject.Find("inGameMenu(Clone)"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TurnBoardIsClearedOnRetry()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		Input.acceleration = new Vector3(0f, -1f, 0f);
+		StageScene.Trigger("activatorTurn");
+		Host.Step(60);
+		Assert.Equal(90f, StageScene.Runner.transform.eulerAngles.y, 0);
+		StageScene.Trigger("ResponseBound");
+		StageScene.Tap("Btn_OutRetry");
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		Host.Step(60);
+		Assert.Equal(270f, StageScene.Runner.transform.eulerAngles.y, 0);
+		Assert.Empty(Host.errors);
+	}
 }
