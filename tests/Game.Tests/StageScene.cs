@@ -48,7 +48,7 @@ public static class StageScene
 		Button(anchor, "Btn_Pause", typeof(Btn_Pause));
 		Transform timeRecord = TitleScene.Child(gui.transform, "timeRecord");
 		Clip(timeRecord, "TimeHurryUpPop", 0.5f);
-		Clip(timeRecord, "TimeHurryUpLoop", 1f);
+		Clip(timeRecord, "TimeHurryUpLoop", 60f);
 		Text(TitleScene.Child(timeRecord, "timeNumber"));
 		ResultAct result = gui.AddComponent<ResultAct>();
 		result.rankRecord = new int[4];
