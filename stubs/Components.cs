@@ -200,6 +200,8 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour
 	{
 		public AnimationClip clip;
+		/// <summary>Asset data: the default clip plays when the object wakes. Off unless the host's asset sets it.</summary>
+		public bool playAutomatically;
 		Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		List<string> queue = new List<string>();

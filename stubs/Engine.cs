@@ -165,6 +165,8 @@ namespace UnityEngine
 		{
 			if (go.asset || go.destroyed) return;
 			foreach (Component c in go.components.ToArray()) {
+				Animation a = c as Animation;
+				if (a != null && a.playAutomatically && go.active) a.Play();
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b == null || b.awoken || !go.active) continue;
 				b.awoken = true;
