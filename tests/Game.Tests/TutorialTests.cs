@@ -195,4 +195,55 @@ public class TutorialTests : SceneTest
 		Assert.Equal(1, Global.stageNum);
 		Assert.Empty(Host.errors);
 	}
+
+	[Theory]
+	[InlineData(50.5f, 1)]
+	[InlineData(51.5f, 0)]
+	[InlineData(79.5f, 0)]
+	[InlineData(80.5f, -1)]
+	[InlineData(16.5f, 2)]
+	[InlineData(17.5f, 1)]
+	[InlineData(0f, 2)]
+	[InlineData(343.5f, 2)]
+	[InlineData(342.5f, 3)]
+	[InlineData(310.5f, 3)]
+	[InlineData(309.5f, 4)]
+	[InlineData(277.5f, 4)]
+	[InlineData(276.5f, -1)]
+	[InlineData(180f, -1)]
+	public void TutorialRun_NumberIsDirBands(float heading, int arrow)
+	{
+		TutorialRun run = BuildTutorial01();
+		Host.Step(130);
+		run.transform.eulerAngles = new Vector3(0f, heading, 0f);
+		bool[] seen = new bool[5];
+		for (int n = 0; n < 200 && Array.IndexOf(seen, false) >= 0; n++) {
+			run.PlayEventshow();
+			for (int i = 0; i < 5; i++)
+				if (GameObject.Find("tutoArrow/arrow0" + i).renderer.material == lit) {
+					seen[i] = true;
+					Assert.Equal(i == arrow, run.NumberIsDir());
+					GameObject.Find("tutoArrow/arrow0" + i).renderer.material = null;
+				}
+		}
+		Assert.DoesNotContain(false, seen);
+	}
+
+	[Theory]
+	[InlineData("0000000", "0111111")]
+	[InlineData("2100000", "0011111")]
+	[InlineData("2222221", "0000000")]
+	[InlineData("0002000", "0110111")]
+	public void TutorialListAct_Locks(string saved, string locked)
+	{
+		Global.landNum = 200;
+		Global.levelNum = 0;
+		for (int i = 0; i < 7; i++) PlayerPrefs.SetInt("stage_200_0_" + i, saved[i] - '0');
+		GameObject list = new GameObject("tutorialList");
+		for (int i = 1; i <= 7; i++) Child(list.transform, "lockIcon0" + i);
+		list.AddComponent<TutorialListAct>();
+		Host.Step();
+		for (int i = 0; i < 7; i++) Assert.Equal(locked[i] == '1', Shown("tutorialList/lockIcon0" + (i + 1)));
+		Assert.Empty(Host.errors);
+	}
 }
