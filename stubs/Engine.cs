@@ -165,8 +165,7 @@ namespace UnityEngine
 		{
 			if (go.asset || go.destroyed) return;
 			foreach (Component c in go.components.ToArray()) {
-				Animation a = c as Animation;
-				if (a != null && a.playAutomatically && go.active) a.Play();
+				if (c is Animation && go.active) ((Animation)c).AutoPlay();
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b == null || b.awoken || !go.active) continue;
 				b.awoken = true;
