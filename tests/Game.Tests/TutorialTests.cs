@@ -6,7 +6,7 @@ using Xunit;
 public class TutorialTests : SceneTest
 {
 	static int slot;
-	Material lit = new Material();
+	static readonly Material lit = new Material();
 
 	public TutorialTests() { slot = 0; }
 
@@ -32,7 +32,7 @@ public class TutorialTests : SceneTest
 	static Transform Child(Transform parent, string name) { return TitleScene.Child(parent, name); }
 
 	/// <summary>The tutorial01 scene: GUI camera with TutoTouch, message box, arrows, the runner, the gauge and menus.</summary>
-	TutorialRun BuildTutorial01()
+	internal static TutorialRun BuildTutorial01(int gotoPanel = 4)
 	{
 		GameObject gui = new GameObject("GUICamera");
 		gui.AddComponent<Camera>();
@@ -54,8 +54,8 @@ public class TutorialTests : SceneTest
 		Btn(t[2], "Btn_TutorialRot1", typeof(Btn_TutorialRot1));
 		Btn(t[2], "Btn_TutoReset", typeof(Btn_TutoReset));
 		Btn(t[3], "Btn_TutoCancel", typeof(Btn_TutoCancel));
-		Btn(t[4], "Btn_TutoGotoTuto1", typeof(Btn_TutoGotoTuto1));
-		Btn(t[4], "Btn_TutoGotoStage", typeof(Btn_TutoGotoStage));
+		Btn(t[gotoPanel], "Btn_TutoGotoTuto1", typeof(Btn_TutoGotoTuto1));
+		Btn(t[gotoPanel], "Btn_TutoGotoStage", typeof(Btn_TutoGotoStage));
 
 		GameObject arrows = new GameObject("tutoArrow");
 		TutoArrowEvent arrowEvent = arrows.AddComponent<TutoArrowEvent>();
@@ -87,7 +87,7 @@ public class TutorialTests : SceneTest
 	}
 
 	/// <summary>Taps the active object of that name where the GUI camera sees it, through TutoTouch.</summary>
-	static void Tap(string name)
+	internal static void Tap(string name)
 	{
 		GameObject target = GameObject.Find(name);
 		if (target == null) throw new InvalidOperationException("no active " + name + " to tap");
