@@ -28,9 +28,9 @@ public class ResultPlaceTests : SceneTest
 
 		Transform dif = new GameObject("difResult").transform;
 		foreach (string part in new[] { "title/difficultyFace", "title/difficultyStar" })
-			Path(dif, part).gameObject.AddComponent<MeshFilter>();
-		Path(dif, "title/resultText").gameObject.AddComponent<TextMesh>();
-		for (int i = 0; i < 10; i++) Path(dif, "stageList/stage0" + i + "Num").gameObject.AddComponent<TextMesh>();
+			StageScene.Child(dif, part).gameObject.AddComponent<MeshFilter>();
+		StageScene.Child(dif, "title/resultText").gameObject.AddComponent<TextMesh>();
+		for (int i = 0; i < 10; i++) StageScene.Child(dif, "stageList/stage0" + i + "Num").gameObject.AddComponent<TextMesh>();
 		DifResultAct act = dif.gameObject.AddComponent<DifResultAct>();
 		act.whiteFontMat = white;
 		act.yellowFontMat = yellow;
@@ -47,13 +47,6 @@ public class ResultPlaceTests : SceneTest
 		TitleScene.Button(menu, "Btn_RecGotoStage", "BtnOver", typeof(Btn_RecGotoStage)).transform.position = new Vector3(-2f, -3f, 0f);
 		TitleScene.Button(menu, "Btn_RecGotoTitle", "BtnOver", typeof(Btn_RecGotoTitle)).transform.position = new Vector3(2f, -3f, 0f);
 		Host.Step(60);
-	}
-
-	/// <summary>The child at that path, made where it is missing.</summary>
-	static Transform Path(Transform t, string path)
-	{
-		foreach (string name in path.Split('/')) t = t.Find(name) ?? TitleScene.Child(t, name);
-		return t;
 	}
 
 	static TextMesh Text(string path) { return (TextMesh)GameObject.Find("difResult/" + path).GetComponent(typeof(TextMesh)); }
