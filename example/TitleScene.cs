@@ -225,7 +225,7 @@ public static class TitleScene
 		return t;
 	}
 
-	static Mesh[] Meshes(string name, int count)
+	public static Mesh[] Meshes(string name, int count)
 	{
 		Mesh[] meshes = new Mesh[count];
 		for (int i = 0; i < count; i++) meshes[i] = new Mesh { name = name + i };
@@ -259,15 +259,15 @@ public static class TitleScene
 	{
 		AnimationClip clip = new AnimationClip { length = length };
 		foreach (string e in events) clip.AddEvent(new AnimationEvent { functionName = e, time = length });
-		on.gameObject.AddComponent<Animation>().AddClip(clip, name);
+		on.gameObject.animation.AddClip(clip, name);
 	}
 
-	/// <summary>Taps the active object of that name where the main camera sees it, through the scene's input script.</summary>
-	public static void Tap(string name)
+	/// <summary>Taps the active object of that name where the main camera (or the named one) sees it, through the scene's input script.</summary>
+	public static void Tap(string name, string camera = null)
 	{
 		GameObject target = GameObject.Find(name);
 		if (target == null) throw new InvalidOperationException("no active " + name + " to tap");
-		Vector3 p = Camera.main.WorldToScreenPoint(target.transform.position);
+		Vector3 p = (camera == null ? Camera.main : GameObject.Find(camera).camera).WorldToScreenPoint(target.transform.position);
 		Host.Tap(new Vector2(p.x, p.y));
 	}
 }

@@ -13,7 +13,7 @@ public class MarathonTests : SceneTest
 	static void Build(int stage)
 	{
 		StageScene.Build(land: 99, stage: stage);
-		StageScene.Clip(GameObject.Find("introCam").transform, "introCamM01", 10f);
+		TitleScene.Clip(GameObject.Find("introCam").transform, "introCamM01", 10f);
 		Transform desc = new GameObject(stage == 0 ? "introDescMarathon" : "introDescMarathon2").transform;
 		StageScene.Text(TitleScene.Child(desc, "bestRecordNum"));
 		TitleScene.Child(desc, "landIconPoint");
@@ -24,14 +24,14 @@ public class MarathonTests : SceneTest
 		Resources.registry["message/lapStar"] = TitleScene.Prefab("lapStar", root => {
 			root.gameObject.AddComponent<LapStarAct>();
 			root.gameObject.AddComponent<AniDestroy>();
-			StageScene.Clip(root, "marathonLapOut", 0.5f, "EndAni");
+			TitleScene.Clip(root, "marathonLapOut", 0.5f, "EndAni");
 			StageScene.Text(TitleScene.Child(root, "lapNumber"));
 			StageScene.Text(StageScene.Child(root, "addCoin/coinNumber"));
 		});
 		Resources.registry["message/marathonEnd"] = TitleScene.Prefab("marathonEnd", root => {
 			root.gameObject.AddComponent<MarathonEndAct>();
 			root.gameObject.AddComponent<AniDestroy>();
-			StageScene.Clip(root, "marathonEndOut", 0.5f, "EndAni");
+			TitleScene.Clip(root, "marathonEndOut", 0.5f, "EndAni");
 			StageScene.Text(StageScene.Child(root, "lapStar/lapNumber"));
 			StageScene.Text(StageScene.Child(root, "dialogueSmall/addCoin/coinNumber"));
 			StageScene.Button(root, "Btn_MarathonRetry", typeof(Btn_MarathonRetry));
@@ -39,7 +39,7 @@ public class MarathonTests : SceneTest
 		Resources.registry["prefabs/warpAnimCam"] = TitleScene.Prefab("warpAnimCam", root => {
 			Transform cam = TitleScene.Child(root, "warpCam");
 			cam.gameObject.AddComponent<WarpCamAniDestroy>();
-			StageScene.Clip(cam, "camWarpMove", 1f, "EndAni");
+			TitleScene.Clip(cam, "camWarpMove", 1f, "EndAni");
 		});
 
 		blockers.Clear();

@@ -47,8 +47,8 @@ public static class StageScene
 		Text(Child(anchor, "meterIcon/meterNumber"));
 		Button(anchor, "Btn_Pause", typeof(Btn_Pause));
 		Transform timeRecord = TitleScene.Child(gui.transform, "timeRecord");
-		Clip(timeRecord, "TimeHurryUpPop", 0.5f);
-		Clip(timeRecord, "TimeHurryUpLoop", 60f);
+		TitleScene.Clip(timeRecord, "TimeHurryUpPop", 0.5f);
+		TitleScene.Clip(timeRecord, "TimeHurryUpLoop", 60f);
 		Text(TitleScene.Child(timeRecord, "timeNumber"));
 		ResultAct result = gui.AddComponent<ResultAct>();
 		result.rankRecord = new int[4];
@@ -57,7 +57,7 @@ public static class StageScene
 		new GameObject("ResponseStart");
 		if (land < 200) {
 			GameObject introCam = new GameObject("introCam");
-			Clip(introCam.transform, "introCam" + (stage < 9 ? "0" : "") + (stage + 1), 10f);
+			TitleScene.Clip(introCam.transform, "introCam" + (stage < 9 ? "0" : "") + (stage + 1), 10f);
 		}
 		if (land < 99) {
 			GameObject desc = new GameObject("introDesc");
@@ -102,10 +102,10 @@ public static class StageScene
 
 		Resources.registry["prefabs/loading"] = TitleScene.Prefab("loading", root => {
 			root.gameObject.AddComponent<AniDestroy>();
-			Clip(root, "loadingLoop", 1f);
-			Clip(root, "loadingOut", 0.5f, "EndAni");
+			TitleScene.Clip(root, "loadingLoop", 1f);
+			TitleScene.Clip(root, "loadingOut", 0.5f, "EndAni");
 		});
-		Resources.registry["message/countAnim"] = TitleScene.Prefab("countAnim", root => Clip(root, "countAnim", 3f));
+		Resources.registry["message/countAnim"] = TitleScene.Prefab("countAnim", root => TitleScene.Clip(root, "countAnim", 3f));
 		Resources.registry["message/timeOutAnim"] = TitleScene.Prefab("timeOutAnim", root => {
 			Button(root, "Btn_TimeOutRetry", typeof(Btn_TimeOutRetry));
 			Button(root, "Btn_OutGotoStage", typeof(Btn_OutGotoStage));
@@ -119,8 +119,8 @@ public static class StageScene
 		Resources.registry["prefabs/inGameMenu"] = TitleScene.Prefab("inGameMenu", root => {
 			root.gameObject.AddComponent<AniPause01>();
 			root.gameObject.AddComponent<AniDestroy>();
-			Clip(root, "inGameMenuIn", 0.5f, "AniPause");
-			Clip(root, "inGameMenuOut", 0.5f, "EndAni");
+			TitleScene.Clip(root, "inGameMenuIn", 0.5f, "AniPause");
+			TitleScene.Clip(root, "inGameMenuOut", 0.5f, "EndAni");
 			root.gameObject.animation.playAutomatically = true;
 			Button(root, "Btn_Resume", typeof(Btn_Resume));
 			Button(root, "Btn_Retry", typeof(Btn_Retry));
@@ -147,7 +147,7 @@ public static class StageScene
 		Resources.registry["prefabs/nextBox"] = TitleScene.Prefab("nextBox", root => {
 			nextBox box = root.gameObject.AddComponent<nextBox>();
 			box.audioClip = new[] { TitleScene.Clip("a0") };
-			box.rankFace = Meshes(6);
+			box.rankFace = TitleScene.Meshes("face", 6);
 			box.stepList = new Transform[5];
 			for (int i = 0; i < 5; i++) {
 				box.stepList[i] = TitleScene.Child(root, "step0" + (i + 1));
@@ -162,7 +162,7 @@ public static class StageScene
 		Resources.registry["prefabs/rankBox"] = TitleScene.Prefab("rankBox", root => {
 			rankBox box = root.gameObject.AddComponent<rankBox>();
 			box.audioClip = new[] { TitleScene.Clip("a0") };
-			box.faceMesh = Meshes(5);
+			box.faceMesh = TitleScene.Meshes("face", 5);
 			box.rankNum = new Transform[6];
 			box.rankfaceObj = new Transform[6];
 			for (int i = 0; i < 6; i++) {
@@ -172,13 +172,6 @@ public static class StageScene
 				TitleScene.Child(root, "shadePoint0" + (i + 1));
 			}
 		});
-	}
-
-	static Mesh[] Meshes(int n)
-	{
-		Mesh[] meshes = new Mesh[n];
-		for (int i = 0; i < n; i++) meshes[i] = new Mesh { name = "face" + i };
-		return meshes;
 	}
 
 	/// <summary>A child at a path of names under parent, making the missing ones.</summary>
@@ -201,14 +194,6 @@ public static class StageScene
 		int n = slot++;
 		b.transform.position = GuiOrigin + new Vector3(-7f + (n % 15), 5f - (n / 15), 10f);
 		return b;
-	}
-
-	/// <summary>Declares a clip on the object's Animation whose events, all at its end, call the given receivers.</summary>
-	public static void Clip(Transform on, string name, float length, params string[] events)
-	{
-		AnimationClip clip = new AnimationClip { length = length };
-		foreach (string e in events) clip.AddEvent(new AnimationEvent { functionName = e, time = length });
-		on.gameObject.animation.AddClip(clip, name);
 	}
 
 	public static GameObject Runner { get { return GameObject.Find("MB00"); } }
@@ -244,13 +229,7 @@ public static class StageScene
 	}
 
 	/// <summary>Taps the active object of that name where the GUI camera sees it, through PlayUI.</summary>
-	public static void Tap(string name)
-	{
-		GameObject target = GameObject.Find(name);
-		if (target == null) throw new InvalidOperationException("no active " + name + " to tap");
-		Vector3 p = GameObject.Find("GUICamera").camera.WorldToScreenPoint(target.transform.position);
-		Host.Tap(new Vector2(p.x, p.y));
-	}
+	public static void Tap(string name) { TitleScene.Tap(name, "GUICamera"); }
 
 	/// <summary>A press at one screen point and a release at another, each followed by a frame.</summary>
 	public static void Swipe(Vector2 from, Vector2 to)

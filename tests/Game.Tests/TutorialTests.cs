@@ -19,14 +19,11 @@ public class TutorialTests : SceneTest
 		return b;
 	}
 
-	/// <summary>Declares a clip on the object's Animation whose events, all at its end, call the given receivers.</summary>
+	/// <summary>Declares a clip on the object's Animation and returns that Animation.</summary>
 	static Animation Anim(Transform on, string name, float length, params string[] events)
 	{
-		AnimationClip clip = new AnimationClip { length = length };
-		foreach (string e in events) clip.AddEvent(new AnimationEvent { functionName = e, time = length });
-		Animation a = on.gameObject.animation;
-		a.AddClip(clip, name);
-		return a;
+		TitleScene.Clip(on, name, length, events);
+		return on.gameObject.animation;
 	}
 
 	static Transform Child(Transform parent, string name) { return TitleScene.Child(parent, name); }
@@ -87,13 +84,7 @@ public class TutorialTests : SceneTest
 	}
 
 	/// <summary>Taps the active object of that name where the GUI camera sees it, through TutoTouch.</summary>
-	internal static void Tap(string name)
-	{
-		GameObject target = GameObject.Find(name);
-		if (target == null) throw new InvalidOperationException("no active " + name + " to tap");
-		Vector3 p = GameObject.Find("GUICamera").camera.WorldToScreenPoint(target.transform.position);
-		Host.Tap(new Vector2(p.x, p.y));
-	}
+	internal static void Tap(string name) { TitleScene.Tap(name, "GUICamera"); }
 
 	static bool Shown(string name) { return GameObject.Find(name) != null; }
 
