@@ -10,7 +10,7 @@ public static class TitleScene
 	/// <summary>Builds the title scene and returns its UI_Main; Start runs on the first frame.</summary>
 	public static UI_Main Build()
 	{
-		slot = 0;
+		ClearSlots();
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
@@ -240,6 +240,9 @@ public static class TitleScene
 		rock.gameObject.AddComponent<RockState>().coin = price;
 		return rock.gameObject;
 	}
+
+	/// <summary>A new scene's buttons start again from the first place on the screen.</summary>
+	public static void ClearSlots() { slot = 0; }
 
 	static Vector3 NextSlot()
 	{

@@ -29,8 +29,8 @@ public class ResultPlaceTests : SceneTest
 		Transform dif = new GameObject("difResult").transform;
 		foreach (string part in new[] { "title/difficultyFace", "title/difficultyStar" })
 			StageScene.Child(dif, part).gameObject.AddComponent<MeshFilter>();
-		StageScene.Child(dif, "title/resultText").gameObject.AddComponent<TextMesh>();
-		for (int i = 0; i < 10; i++) StageScene.Child(dif, "stageList/stage0" + i + "Num").gameObject.AddComponent<TextMesh>();
+		StageScene.Text(StageScene.Child(dif, "title/resultText"));
+		for (int i = 0; i < 10; i++) StageScene.Text(StageScene.Child(dif, "stageList/stage0" + i + "Num"));
 		DifResultAct act = dif.gameObject.AddComponent<DifResultAct>();
 		act.whiteFontMat = white;
 		act.yellowFontMat = yellow;

@@ -7,7 +7,6 @@ public static class StageScene
 {
 	/// <summary>The GUI camera looks down +z from here; GUI buttons sit in slots in front of it, far above the stage.</summary>
 	public static readonly Vector3 GuiOrigin = new Vector3(0f, 1000f, -10f);
-	static int slot;
 
 	/// <summary>The runner prefab registered as prefabs/MB02 and MB03; add to it before the first frame if a job needs more.</summary>
 	public static Transform RunnerPrefab;
@@ -31,7 +30,7 @@ public static class StageScene
 	/// </summary>
 	public static void Build(int land = 0, int level = 0, int stage = 0, float[] limits = null)
 	{
-		slot = 0;
+		TitleScene.ClearSlots();
 		Global.landNum = land;
 		Global.levelNum = level;
 		Global.stageNum = stage;
@@ -191,8 +190,7 @@ public static class StageScene
 	public static GameObject Button(Transform parent, string name, params Type[] scripts)
 	{
 		GameObject b = TitleScene.Button(parent, name, "BtnOver", scripts);
-		int n = slot++;
-		b.transform.position = GuiOrigin + new Vector3(-7f + (n % 15), 5f - (n / 15), 10f);
+		b.transform.position = b.transform.position + GuiOrigin + new Vector3(0f, 0f, 10f);
 		return b;
 	}
 

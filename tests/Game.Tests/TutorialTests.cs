@@ -5,19 +5,12 @@ using Xunit;
 /// <summary>Tutorial 1 (scene "tutorial01"): the host's part of its scene, and the tutorial jobs.</summary>
 public class TutorialTests : SceneTest
 {
-	static int slot;
 	static readonly Material lit = new Material();
 
-	public TutorialTests() { slot = 0; }
+	public TutorialTests() { TitleScene.ClearSlots(); }
 
 	/// <summary>A button of the GUI camera's screen in its own place.</summary>
-	static GameObject Btn(Transform parent, string name, Type script)
-	{
-		GameObject b = TitleScene.Button(parent, name, "BtnOver", script);
-		int n = slot++;
-		b.transform.position = new Vector3(-7f + (n % 15), 5f - (n / 15), 0f);
-		return b;
-	}
+	static GameObject Btn(Transform parent, string name, Type script) { return TitleScene.Button(parent, name, "BtnOver", script); }
 
 	/// <summary>Declares a clip on the object's Animation and returns that Animation.</summary>
 	static Animation Anim(Transform on, string name, float length, params string[] events)
