@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public Material material { get { return mats[0]; } set { mats[0] = value; } }
 
-		public Material[] materials { get { return mats; } set { mats = value; } }
+		public Material[] materials { get { return mats; } }
 
 		internal override void Copied(Dictionary<Object, Object> map)
 		{
@@ -43,20 +43,16 @@ namespace UnityEngine
 		public float characterSize = 1f;
 	}
 
-	/// <summary>Records what it was told to play.</summary>
+	/// <summary>Plays no sound.</summary>
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying;
-		public List<AudioClip> played = new List<AudioClip>();
 
-		public void Play() { isPlaying = true; played.Add(clip); }
+		public void Play() { }
 
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 
-		public void PlayOneShot(AudioClip oneShot) { played.Add(oneShot); }
-
-		internal override void Copied(Dictionary<Object, Object> map) { played = new List<AudioClip>(); }
+		public void PlayOneShot(AudioClip oneShot) { }
 	}
 
 	public sealed class AudioListener : Behaviour
@@ -95,9 +91,7 @@ namespace UnityEngine
 
 	public sealed class Rigidbody : Component
 	{
-		public Vector3 velocity;
-
-		public void AddForce(Vector3 force) { velocity = velocity + force; }
+		public void AddForce(Vector3 force) { }
 	}
 
 	public sealed class Camera : Behaviour

@@ -225,7 +225,7 @@ namespace UnityEngine
 		static void Resume(Coroutine c)
 		{
 			if (c.done) return;
-			if (c.owner.destroyed || c.owner.gameObject.destroyed) { c.done = true; return; }
+			if (c.owner.destroyed || c.owner.gameObject.destroyed || !c.owner.gameObject.active) { c.done = true; return; }
 			if (c.frame == Time.frameCount) return;
 			if (c.waitFor != null && !c.waitFor.done) return;
 			if (c.wait > 0f) {

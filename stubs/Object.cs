@@ -63,8 +63,6 @@ namespace UnityEngine
 		bool isActive = true;
 		string objectTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		/// <summary>Joins the scene, or becomes an asset inside Host.Asset.</summary>
 		public GameObject(string name)
 		{
@@ -75,8 +73,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-
-		public GameObject gameObject { get { return this; } }
 
 		public string tag
 		{
@@ -163,24 +159,15 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 
-		public override string name
-		{
-			get { return owner.name; }
-			set { owner.name = value; }
-		}
+		public override string name { get { return owner.name; } }
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
+		public string tag { get { return owner.tag; } }
 
 		public Animation animation { get { return owner.animation; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public Camera camera { get { return owner.camera; } }
 		public Collider collider { get { return owner.collider; } }
 		public Renderer renderer { get { return owner.renderer; } }
-		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }

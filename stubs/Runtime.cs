@@ -20,9 +20,7 @@ namespace UnityScript.Lang
 	{
 		public Array() { }
 
-		public Array(int length) : base(new object[length]) { }
-
-		public static implicit operator Array(System.Array array) { return new Array(array.Length); }
+		public static implicit operator Array(System.Array array) { Array a = new Array(); foreach (object o in array) a.Add(o); return a; }
 	}
 
 	public static class Extensions

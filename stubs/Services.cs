@@ -99,9 +99,14 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) { }
 
+		/// <summary>A press or drag inside the rect, in GUI coordinates through the matrix, sets the value in proportion.</summary>
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
 		{
-			return value;
+			Event e = Event.current;
+			if (e == null || (e.type != EventType.MouseDown && e.type != EventType.MouseDrag)) return value;
+			Vector3 p = matrix.inverse.MultiplyPoint(new Vector3(e.mousePosition.x, e.mousePosition.y, 0f));
+			if (p.x < position.x || p.x > position.x + position.width || p.y < position.y || p.y > position.y + position.height) return value;
+			return Mathf.Lerp(leftValue, rightValue, (p.x - position.x) / position.width);
 		}
 	}
 
@@ -182,7 +187,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public class Physics
@@ -205,7 +209,6 @@ namespace UnityEngine
 						best = t;
 						hitInfo.collider = col;
 						hitInfo.distance = t;
-						hitInfo.point = ray.GetPoint(t);
 					}
 				}
 			}

@@ -243,7 +243,9 @@ public class TitleTests : SceneTest
 		GameObject cam = new GameObject("Camera");
 		GameObject title = new GameObject("GUI_title");
 		new GameObject("tapScreenMessage");
-		new GameObject("GUI").AddComponent<GUI_Title>().CamObj = cam;
+		GUI_Title gui = new GameObject("GUI").AddComponent<GUI_Title>();
+		gui.CamObj = cam;
+		gui.SelectMain = new Texture[2];
 		Host.Step(2);
 		Touch(480, 320);
 
@@ -256,8 +258,10 @@ public class TitleTests : SceneTest
 
 		Touch(200, 430);
 		Touch(600, 317);
+		Host.Mouse(EventType.MouseDown, new Vector2(407 + 380 * 0.75f, Screen.height - 226));
 		Touch(470, 505);
-		Assert.Equal((1, 1f, 0.5f), (PlayerPrefs.GetInt("Reverse"), PlayerPrefs.GetFloat("Sensitivity"), PlayerPrefs.GetFloat("Volume")));
+		Assert.Equal((1, 1f), (PlayerPrefs.GetInt("Reverse"), PlayerPrefs.GetFloat("Sensitivity")));
+		Assert.Equal(0.7525, PlayerPrefs.GetFloat("Volume"), 3);
 		Assert.True(title.active);
 
 		Touch(300, 550);
