@@ -55,8 +55,8 @@ public class AniMessage : MonoBehaviour {
 		UnityEngine.Object.Instantiate(superTurboMsg);		
 	}
 	public virtual  void MassageTurbo () {
-		// Unlike the other gauges, an existing gauge is not removed first, and the reference to it
-		// is lost.
+		// 가이지가 있을 때는 없애버리고 새로 표시한다.
+		if(GuageObj != null) Object.Destroy( GuageObj);
 		GuageObj = (GameObject) UnityEngine.Object.Instantiate(turboObj);
 		UnityEngine.Object.Instantiate(normalTurboMsg);		
 	}

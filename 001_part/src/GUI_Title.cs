@@ -655,7 +655,7 @@ public class GUI_Title : MonoBehaviour
 		{
 			// Each frame closes 8% of the remaining gap to the target, then snaps once within one
 			// unit so the move always ends.
-			moveBox = (int)(moveBox - ((moveBox - goal) * 0.08f));
+			moveBox = goal + (int)((moveBox - goal) * 0.92f);
             if(Mathf.Abs(moveBox - goal) < 1)
 			{
                 moveBox             = goal;

@@ -39,7 +39,7 @@ public class MouseBtnTitleAction : MonoBehaviour
   public virtual void Update()
   {
     // Inertia continues only after a drag, until the decaying speed falls to 0.0001 or below.
-    if (this.UIScript._CompareLevel(LevelName.run) && !(Mathf.Abs(this.accel) <= 0.0001f)) {
+    if (this.UIScript._CompareLevel(LevelName.run) && !this.landDrag && !(Mathf.Abs(this.accel) <= 0.0001f)) {
       this.MoveLand();
     }
   }

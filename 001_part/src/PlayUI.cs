@@ -41,6 +41,7 @@ public class PlayUI : MonoBehaviour
         {
             if (e.type == EventType.MouseDown)
             {
+                this.dragOn = false;
                 // When time is fixed, presses can still hit buttons but never start a swipe.
                 if (!this.RunScript._GetFiexedTime())
                 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SoundOneShot1 : MonoBehaviour {
 	AudioClip[]	otherClip;
-	int		prevAudio;
+	int		prevAudio = -1;
 	int		fixedCnt;
 
 	// Use this for initialization

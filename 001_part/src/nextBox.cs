@@ -116,8 +116,7 @@ public class nextBox : MonoBehaviour
                 .GetComponent(typeof(MeshFilter));
         meshFilter.mesh = this.rankFace[stageInfo[nextPlayStage]];
         transform2 = (Transform)UnityEngine.Object.Instantiate(transform);
-        // The particle is parented to the played step, not to the revealed one.
-        transform2.parent = stepList[Global.levelNum];
+        transform2.parent = stepList[nextPlayStage];
         transform2.transform.localPosition = new Vector3(0, 0, 0);
         nextPlayFlag = false;
     }

@@ -36,7 +36,7 @@ public class stageMarathon01 : MonoBehaviour
 			go.active = false;
 		}
 		for (i=0; i<lots; i++) {
-			blockObj [Random.Range (0, blockObj.Length - 1)].active = true;
+			blockObj [Random.Range (0, blockObj.Length)].active = true;
 		}
 	}
 }

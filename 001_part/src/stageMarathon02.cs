@@ -49,7 +49,7 @@ public class stageMarathon02 : MonoBehaviour
 		
 		int j;
 		for (j=0; j<lots; j++) {
-			i = Random.Range (0, blockObj.Length - 1);
+			i = Random.Range (0, blockObj.Length);
 			if (!blockObj [i].active) {
 				blockObj [i].SetActiveRecursively (true);
 				m = ((Transform)Instantiate (minimapMarker));

@@ -68,6 +68,40 @@ public class StageRuleTests : SceneTest
 		Assert.Equal(timeOut, GameObject.Find("timeOutAnim(Clone)") != null);
 	}
 
+	// A second turbo, after the first one's effect ends, replaces the first gauge.
+	[Fact]
+	public void TurboReplacesEarlierGauge()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		StageScene.Swipe(new Vector2(480, 100), new Vector2(480, 400));
+		GameObject gauge = GameObject.Find("guageTurbo(Clone)");
+		Assert.NotNull(gauge);
+		StageScene.RunUntil(() => !StageScene.Run._GetPlayFastAndSlow());
+		StageScene.Swipe(new Vector2(480, 100), new Vector2(480, 400));
+		Assert.Equal(1, Global.tuboNum);
+		Assert.True(gauge == null);
+		Assert.NotNull(GameObject.Find("guageTurbo(Clone)"));
+	}
+
+	// A swipe cut off by a course-out leaves no stale swipe: after the retry, a tap on a button still runs it.
+	[Fact]
+	public void SwipeCutOffThenButtonTap()
+	{
+		StageScene.Build();
+		StageScene.StartPlay();
+		Host.Mouse(EventType.MouseDown, new Vector2(480, 100));
+		Host.Step();
+		StageScene.Trigger("ResponseBound");
+		Host.Mouse(EventType.MouseUp, new Vector2(480, 400));
+		Host.Step();
+		StageScene.Tap("Btn_OutRetry");
+		StageScene.RunUntil(() => StageScene.Is(PlayLevel.play));
+		StageScene.Tap("Btn_Pause");
+		StageScene.RunUntil(() => Time.timeScale == 0f, 60);
+		Assert.Empty(Host.errors);
+	}
+
 	[Fact]
 	public void PauseTapWhilePausedDoesNothing()
 	{

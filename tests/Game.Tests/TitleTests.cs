@@ -266,6 +266,14 @@ public class TitleTests : SceneTest
 
 		Touch(300, 550);
 		Assert.False(title.active);
+		// Paging right, then left: each OnGUI call moves the boxes on until they sit on the page.
+		gui.SelectPrev = gui.SelectNext = gui.SelectStage = gui.SelectMain;
+		Touch(800, 560);
+		for (int f = 0; f < 120; f++) Host.Mouse(EventType.MouseDrag, new Vector2(0, 0));
+		Assert.Equal(-960, gui.moveBox);
+		Touch(140, 560);
+		for (int f = 0; f < 120; f++) Host.Mouse(EventType.MouseDrag, new Vector2(0, 0));
+		Assert.Equal(0, gui.moveBox);
 		Touch(280, 218);
 		Assert.Equal(-1, Application.loadedLevel);
 		Touch(470, 218);
