@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class AccCorrect : MonoBehaviour {
 	private  GameObject Target;
@@ -169,7 +168,7 @@ public class AccCorrect : MonoBehaviour {
 		// Splits into whole and one decimal digit: 1234 becomes "123.4 m".
 		intNumA = intDistance/10;
 		intNumB = intDistance%10;
-		numText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("",intNumA),"."),intNumB)," m");
+		numText.text = "" + intNumA + "." + intNumB + " m";
 		
 	}
 

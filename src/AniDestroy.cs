@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class AniDestroy : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class AniMessage : MonoBehaviour {

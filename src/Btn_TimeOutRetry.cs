@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Btn_TimeOutRetry : MonoBehaviour 
@@ -15,7 +14,7 @@ public class Btn_TimeOutRetry : MonoBehaviour
 		// Lap count is cleared before the reset coroutine starts so the restarted run begins from
 		// zero.
 		Global.marathonLap = 0;
-		script.StartCoroutine_Auto(script.Reset());
+		script.StartCoroutine(script.Reset());
 		transform.parent.animation.Play("timeOutOut");
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -34,7 +33,7 @@ public class Btn_TutoGotoStage : MonoBehaviour
     public virtual void saveTutoStage()
     {
         // Builds "stage_200_0_0"; value 2 marks tutorial step 0 finished.
-        string key = RuntimeServices.op_Addition("stage_200_0_",0);
+        string key = "stage_200_0_" + 0;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextTutoStage();
@@ -46,7 +45,7 @@ public class Btn_TutoGotoStage : MonoBehaviour
     /// </summary>
     public virtual void RoadNextTutoStage()
     {
-		string key = RuntimeServices.op_Addition("stage_200_0_",1);
+		string key = "stage_200_0_" + 1;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)
@@ -60,7 +59,7 @@ public class Btn_TutoGotoStage : MonoBehaviour
     /// </summary>
     public virtual void RoadNextStage()
     {
-		string key = RuntimeServices.op_Addition("stage_0_0_",0);
+		string key = "stage_0_0_" + 0;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

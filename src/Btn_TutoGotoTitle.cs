@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -31,7 +30,7 @@ public class Btn_TutoGotoTitle : MonoBehaviour
     {
         // Key "stage_200_0_6" set to 2 marks the last tutorial step finished, with no further
         // unlock.
-        string key = RuntimeServices.op_Addition("stage_200_0_",6);
+        string key = "stage_200_0_" + 6;
 		PlayerPrefs.SetInt(key, 2);
     }
 

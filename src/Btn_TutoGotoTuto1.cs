@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class Btn_TutoGotoTuto1 : MonoBehaviour
     {
         // Value 2 on "stage_200_0_0" means done; the next step and first regular stage get 1 if
         // unset.
-        string key = RuntimeServices.op_Addition("stage_200_0_",0);
+        string key = "stage_200_0_" + 0;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextTutoStage();
@@ -42,7 +41,7 @@ public class Btn_TutoGotoTuto1 : MonoBehaviour
     /// </summary>
     public virtual void RoadNextTutoStage()
     {
-		string key = RuntimeServices.op_Addition("stage_200_0_",1);
+		string key = "stage_200_0_" + 1;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)
@@ -56,7 +55,7 @@ public class Btn_TutoGotoTuto1 : MonoBehaviour
     /// </summary>
     public virtual void RoadNextStage()
     {
-		string key = RuntimeServices.op_Addition("stage_0_0_",0);
+		string key = "stage_0_0_" + 0;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

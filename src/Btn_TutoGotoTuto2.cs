@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -29,7 +28,7 @@ public class Btn_TutoGotoTuto2 : MonoBehaviour
     public virtual void saveTutoStage()
     {
         // Marks step 1 finished with 2, then opens step 2.
-        string key = RuntimeServices.op_Addition("stage_200_0_",1);
+        string key = "stage_200_0_" + 1;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextStage();
@@ -38,7 +37,7 @@ public class Btn_TutoGotoTuto2 : MonoBehaviour
     public virtual void RoadNextStage()
     {
 		// Sets 1 only when unset, so a finished step 2 is not reset.
-		string key = RuntimeServices.op_Addition("stage_200_0_",2);
+		string key = "stage_200_0_" + 2;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

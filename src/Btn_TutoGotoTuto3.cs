@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -29,7 +28,7 @@ public class Btn_TutoGotoTuto3 : MonoBehaviour
     public virtual void saveTutoStage()
     {
         // Marks step 2 finished with 2, then opens step 3.
-        string key = RuntimeServices.op_Addition("stage_200_0_",2);
+        string key = "stage_200_0_" + 2;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextStage();
@@ -38,7 +37,7 @@ public class Btn_TutoGotoTuto3 : MonoBehaviour
     public virtual void RoadNextStage()
     {
 		// Raises step 3 from 0 to 1 only, never lowering a finished 2.
-		string key = RuntimeServices.op_Addition("stage_200_0_",3);
+		string key = "stage_200_0_" + 3;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

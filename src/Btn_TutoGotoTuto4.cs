@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -29,7 +28,7 @@ public class Btn_TutoGotoTuto4 : MonoBehaviour
     public virtual void saveTutoStage()
     {
         // Marks step 3 finished with 2, then opens step 4.
-        string key = RuntimeServices.op_Addition("stage_200_0_",3);
+        string key = "stage_200_0_" + 3;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextStage();
@@ -38,7 +37,7 @@ public class Btn_TutoGotoTuto4 : MonoBehaviour
     public virtual void RoadNextStage()
     {
 		// Unlocks step 4 only if its saved value is still 0.
-		string key = RuntimeServices.op_Addition("stage_200_0_",4);
+		string key = "stage_200_0_" + 4;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

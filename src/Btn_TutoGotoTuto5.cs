@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 [Serializable]
@@ -29,7 +28,7 @@ public class Btn_TutoGotoTuto5 : MonoBehaviour
     public virtual void saveTutoStage()
     {
         // Marks step 4 finished with 2, then opens step 5.
-        string key = RuntimeServices.op_Addition("stage_200_0_",4);
+        string key = "stage_200_0_" + 4;
 		PlayerPrefs.SetInt(key, 2);
 		
 		RoadNextStage();
@@ -38,7 +37,7 @@ public class Btn_TutoGotoTuto5 : MonoBehaviour
     public virtual void RoadNextStage()
     {
 		// Sets step 5 to 1 only when unset, keeping a finished 2.
-		string key = RuntimeServices.op_Addition("stage_200_0_",5);
+		string key = "stage_200_0_" + 5;
 		int isNextStage = PlayerPrefs.GetInt(key);
 		
 		if(isNextStage == 0)

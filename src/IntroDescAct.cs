@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -44,9 +43,9 @@ public class IntroDescAct : MonoBehaviour
     // Stages below index 9 load a name with a zero pad, so index 0 loads "landIconStage01" and
     // index 9 loads "landIconStage10".
     if (Global.stageNum < 9) {
-      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconStage0", (object)(Global.stageNum + 1)), typeof(Transform)));
+      this.landIconPrefab = ((Transform)Resources.Load("prefabs/landIcon/landIconStage0" + (Global.stageNum + 1), typeof(Transform)));
     } else {
-      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconStage", (object)(Global.stageNum + 1)), typeof(Transform)));
+      this.landIconPrefab = ((Transform)Resources.Load("prefabs/landIcon/landIconStage" + (Global.stageNum + 1), typeof(Transform)));
     }
     // The icon is parented under "landIconPoint" and moved to its local origin so it sits exactly
     // on that point.
@@ -76,21 +75,21 @@ public class IntroDescAct : MonoBehaviour
   /// </summary>
   public virtual void BestRecordFunc()
   {
-    int num = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Rank_", (object)Global.landNum), "_"), (object)Global.levelNum), "_"), (object)Global.stageNum), "_0"));
-    string text = RuntimeServices.op_Addition(string.Empty, (object)(num / 100));
+    int num = PlayerPrefs.GetInt("Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_0");
+    string text = "" + (num / 100);
     string text2 = null;
     string text3;
     // Values from 0 to 9 need a padding zero, or 1205 would read "12.5".
     if (num % 100 > 9) {
-      text3 = RuntimeServices.op_Addition(".", (object)(num % 100));
+      text3 = "." + (num % 100);
       text2 = text3;
     } else {
-      text3 = RuntimeServices.op_Addition(".0", (object)(num % 100));
+      text3 = ".0" + (num % 100);
       text2 = text3;
     }
     // A missing key reads as 0, which is shown as "-.--" rather than "0.00".
     if (num > 0) {
-      ((TextMesh)((Component)this.BestRecordObj).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(text, text2);
+      ((TextMesh)((Component)this.BestRecordObj).GetComponent(typeof(TextMesh))).text = text + text2;
     } else {
       ((TextMesh)((Component)this.BestRecordObj).GetComponent(typeof(TextMesh))).text = "-.--";
     }
@@ -108,7 +107,7 @@ public class IntroDescAct : MonoBehaviour
     array = stageProperty.timeLimit;
     int num = 0;
     while (num < this.MedalRecordObj.Length) {
-      string text = RuntimeServices.op_Addition(string.Empty, (object)array[3 - num]);
+      string text = "" + array[3 - num];
       ((TextMesh)((Component)this.MedalRecordObj[num]).GetComponent(typeof(TextMesh))).text = text;
       num++;
     }

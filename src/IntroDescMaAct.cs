@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Intro panel for a marathon stage: land icon and best lap count.
@@ -27,9 +26,9 @@ public class IntroDescMaAct : MonoBehaviour
     // The second prefix is "landIconMarathone", unlike "landIconMarathon0"; each name must match a
     // prefab under Resources.
     if (Global.stageNum < 9) {
-      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconMarathon0", (object)(Global.stageNum + 1)), typeof(Transform)));
+      this.landIconPrefab = ((Transform)Resources.Load("prefabs/landIcon/landIconMarathon0" + (Global.stageNum + 1), typeof(Transform)));
     } else {
-      this.landIconPrefab = ((Transform)Resources.Load(RuntimeServices.op_Addition("prefabs/landIcon/landIconMarathone", (object)(Global.stageNum + 1)), typeof(Transform)));
+      this.landIconPrefab = ((Transform)Resources.Load("prefabs/landIcon/landIconMarathone" + (Global.stageNum + 1), typeof(Transform)));
     }
     Transform transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.landIconPrefab);
     transform.parent = this.transform.Find("landIconPoint");
@@ -45,7 +44,7 @@ public class IntroDescMaAct : MonoBehaviour
   /// </summary>
   public virtual void DescStart()
   {
-    ((TextMesh)((Component)this.BestRecObj).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt(RuntimeServices.op_Addition("marathon_", (object)Global.stageNum)));
+    ((TextMesh)((Component)this.BestRecObj).GetComponent(typeof(TextMesh))).text = "" + PlayerPrefs.GetInt("marathon_" + Global.stageNum);
   }
 
   public virtual void Main()

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -12,7 +11,7 @@ public class LapStarAct : MonoBehaviour
 {
   public virtual void Start()
   {
-    ((TextMesh)((Component)((Component)this).transform.Find("lapNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)Global.marathonLap);
+    ((TextMesh)((Component)((Component)this).transform.Find("lapNumber")).GetComponent(typeof(TextMesh))).text = "" + Global.marathonLap;
     int num;
     // The reward grows by 20 each lap from 50: lap 1 gives 50, lap 19 gives 410, and lap 20 and
     // later give a flat 500.
@@ -21,10 +20,10 @@ public class LapStarAct : MonoBehaviour
     } else {
       num = 500;
     }
-    ((TextMesh)((Component)((Component)this).transform.Find("addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("+", (object)num);
+    ((TextMesh)((Component)((Component)this).transform.Find("addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = "+" + num;
     Global.coin += num;
     PlayerPrefs.SetInt("coin", Global.coin);
-    string text = RuntimeServices.op_Addition("marathon_", (object)Global.stageNum);
+    string text = "marathon_" + Global.stageNum;
     // A new record is saved and announced only when the lap count is strictly higher than the
     // stored one.
     if (Global.marathonLap > PlayerPrefs.GetInt(text)) {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -19,7 +18,7 @@ public class MarathonAct : MonoBehaviour
     this.marathonListInfo = new int[4];
     this.MarathonListObj = new Transform[4];
     for (int i = 0; i < 4; i++) {
-      this.MarathonListObj[i] = this.transform.Find(RuntimeServices.op_Addition("marathon0", (object)(i + 1)));
+      this.MarathonListObj[i] = this.transform.Find("marathon0" + (i + 1));
     }
     // Records must be loaded before SettingStage writes them into the text meshes.
     this.LoadStageInfo();
@@ -34,7 +33,7 @@ public class MarathonAct : MonoBehaviour
   {
     int num = 0;
     while (num < 4) {
-      ((TextMesh)((Component)((Component)this.MarathonListObj[num]).transform.Find("record")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)this.marathonListInfo[num]);
+      ((TextMesh)((Component)((Component)this.MarathonListObj[num]).transform.Find("record")).GetComponent(typeof(TextMesh))).text = "" + this.marathonListInfo[num];
       num++;
     }
   }
@@ -42,7 +41,7 @@ public class MarathonAct : MonoBehaviour
   public virtual void LoadStageInfo()
   {
     for (int i = 0; i < 4; i++) {
-      string text = RuntimeServices.op_Addition("marathon_", (object)i);
+      string text = "marathon_" + i;
       this.marathonListInfo[i] = PlayerPrefs.GetInt(text);
     }
   }

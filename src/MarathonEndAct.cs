@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// End-of-marathon screen. It shows the laps and the coin total for the run, and saves the lap
@@ -11,8 +10,8 @@ public class MarathonEndAct : MonoBehaviour
 {
   public virtual void Start()
   {
-    ((TextMesh)((Component)((Component)this).transform.Find("lapStar/lapNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)Global.marathonLap);
-    ((TextMesh)((Component)((Component)this).transform.Find("dialogueSmall/addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, (object)this.CoinTotal());
+    ((TextMesh)((Component)((Component)this).transform.Find("lapStar/lapNumber")).GetComponent(typeof(TextMesh))).text = "" + Global.marathonLap;
+    ((TextMesh)((Component)((Component)this).transform.Find("dialogueSmall/addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = "" + this.CoinTotal();
     this.SaveMarathon();
   }
 
@@ -22,7 +21,7 @@ public class MarathonEndAct : MonoBehaviour
 
   public virtual void SaveMarathon()
   {
-    string text = RuntimeServices.op_Addition("marathon_", (object)Global.stageNum);
+    string text = "marathon_" + Global.stageNum;
     int record = PlayerPrefs.GetInt(text);
     if (Global.marathonLap > record) {
       PlayerPrefs.SetInt(text, Global.marathonLap);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class PlayUI : MonoBehaviour
 {
@@ -253,7 +252,7 @@ public class PlayUI : MonoBehaviour
                     // landNum values below 200 play the video; anything else goes to the tutorial.
                     if (Global.landNum < 200)
                     {
-                        this.RunScript.StartCoroutine_Auto(this.RunScript.ShowVideo());
+                        this.RunScript.StartCoroutine(this.RunScript.ShowVideo());
                     }
                     else
                     {

@@ -17,7 +17,7 @@ public class PreLoading : MonoBehaviour
 
     public virtual void Start()
     {
-        StartCoroutine_Auto(this.WaitInstantiate());
+        StartCoroutine(this.WaitInstantiate());
     }
 
     public virtual IEnumerator WaitInstantiate()

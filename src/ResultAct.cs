@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -85,9 +84,9 @@ public class ResultAct : MonoBehaviour
 
     public virtual void ItemSync()
     {
-        this.CoinNum.text = RuntimeServices.op_Addition(string.Empty, Global.coin);
-        this.TorboNum.text = RuntimeServices.op_Addition(string.Empty, Global.tuboNum);
-        this.ProtectNum.text = RuntimeServices.op_Addition(string.Empty, Global.protectNum);
+        this.CoinNum.text = "" + Global.coin;
+        this.TorboNum.text = "" + Global.tuboNum;
+        this.ProtectNum.text = "" + Global.protectNum;
     }
 
     public virtual void HeadInit()
@@ -115,7 +114,7 @@ public class ResultAct : MonoBehaviour
         int bump = this.RunScript._GetBumpNum();
         this.resultBoxObj = (Transform)UnityEngine.Object.Instantiate(Resources.Load("prefabs/resultBox", typeof(Transform)));
         resultBox resultBoxScript = (resultBox)this.resultBoxObj.GetComponent("resultBox");
-        resultBoxScript.StartCoroutine_Auto(resultBoxScript.resultBoxprogress(timeResult, coinResult, hitCoinNum, bump, numberRank));
+        resultBoxScript.StartCoroutine(resultBoxScript.resultBoxprogress(timeResult, coinResult, hitCoinNum, bump, numberRank));
     }
 
     public virtual IEnumerator ResultClose()
@@ -129,7 +128,7 @@ public class ResultAct : MonoBehaviour
 
     public virtual void SettingRank()
     {
-        for (int i = 0; i < Extensions.get_length(rankRecord); i++)
+        for (int i = 0; i < rankRecord.Length; i++)
         {
             // Formats hundredths as seconds with two decimals. 905 gives 9 and 5, which is padded
             // to "9.05".
@@ -285,7 +284,7 @@ public class ResultAct : MonoBehaviour
         curRank = this.RunScript._GetPlayTimeCnt();
         int minRank;
         minRank = -1;
-        for (int i = 0; i < Extensions.get_length(numRank); ++i)
+        for (int i = 0; i < numRank.Length; ++i)
         {
             if (curRank <= this.numRank[i] || this.numRank[i] == 0)
             {
@@ -326,7 +325,7 @@ public class ResultAct : MonoBehaviour
         val2 = 0;
         int i;
         i = 0;
-        while (i < Extensions.get_length(numRank))
+        while (i < numRank.Length)
         {
             if (this.numRank[i] > 0)
             {
@@ -349,7 +348,7 @@ public class ResultAct : MonoBehaviour
         }
         int n;
         n = 0;
-        while (n < Extensions.get_length(numRank))
+        while (n < numRank.Length)
         {
             ((TextMesh)RecodeRankObj[n].GetComponent(typeof(TextMesh))).text = arrayRank[n];
             n++;
@@ -372,7 +371,7 @@ public class ResultAct : MonoBehaviour
         this.resultBoxObj = (Transform)UnityEngine.Object.Instantiate(Resources.Load("prefabs/rankBox", typeof(Transform)));
         rankBox rankBoxScript = (rankBox)this.resultBoxObj.GetComponent("rankBox");
         rankBoxScript.setRankNo(this.numberRank);
-        rankBoxScript.StartCoroutine_Auto(rankBoxScript.setupDisplay());
+        rankBoxScript.StartCoroutine(rankBoxScript.setupDisplay());
     }
 
     public virtual void NextResult()
@@ -380,7 +379,7 @@ public class ResultAct : MonoBehaviour
         UnityEngine.Object.Destroy(this.resultBoxObj.gameObject);
         this.nextBoxObj = (Transform)UnityEngine.Object.Instantiate(Resources.Load("prefabs/nextBox", typeof(Transform)));
         nextBox nextBoxScript = (nextBox)this.nextBoxObj.GetComponent("nextBox");
-        nextBoxScript.StartCoroutine_Auto(nextBoxScript.nextBoxDisplay());
+        nextBoxScript.StartCoroutine(nextBoxScript.nextBoxDisplay());
     }
 
     public virtual int CoinCalculation()
@@ -408,8 +407,8 @@ public class ResultAct : MonoBehaviour
 
         // Only row 0 exists, so landNum must be 0. medalNumber must be 0 to 3, because 4 (no
         // medal) overflows the table. Example: medal 1 at level 2 gives 160 + 2*2 = 164.
-        int val1 = RuntimeServices.UnboxInt32(tableLev[Global.landNum][Global.medalNumber]);
-        int val2 = RuntimeServices.UnboxInt32(tableCost[Global.landNum][Global.medalNumber]);
+        int val1 = (int)tableLev[Global.landNum][Global.medalNumber];
+        int val2 = (int)tableCost[Global.landNum][Global.medalNumber];
         int val = (val1 + (val2 * Global.levelNum));
         return val;
     }
@@ -420,7 +419,7 @@ public class ResultAct : MonoBehaviour
         curRank = this.RunScript._GetPlayTimeCnt();
         int minRank;
         minRank = -1;
-        for (int i = 0; i < Extensions.get_length(numRank); ++i)
+        for (int i = 0; i < numRank.Length; ++i)
         {
             if (curRank <= this.numRank[i] || this.numRank[i] == 0)
             {
@@ -450,7 +449,7 @@ public class ResultAct : MonoBehaviour
 
     public virtual void RankSave()
     {
-        for (int i = 0; i < Extensions.get_length(numRank); i++)
+        for (int i = 0; i < numRank.Length; i++)
         {
             PlayerPrefs.SetInt("Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_" + i, this.numRank[i]);
         }
@@ -458,7 +457,7 @@ public class ResultAct : MonoBehaviour
 
     public virtual void RankLoad()
     {
-        for (int i = 0; i < Extensions.get_length(numRank); i++)
+        for (int i = 0; i < numRank.Length; i++)
         {
             this.numRank[i] = PlayerPrefs.GetInt("Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_" + i);
         }
@@ -486,7 +485,7 @@ public class ResultAct : MonoBehaviour
                 PlayerPrefs.SetInt(name, 1);
                 AniMessage aniMsg = (AniMessage)UnityEngine.Object.FindObjectOfType(typeof(AniMessage));
                 // stageNum + 2 is the next stage counted from 1, shown in the unlock message.
-                aniMsg.StartCoroutine_Auto(aniMsg.MassageUnlock(Global.stageNum + 2));
+                aniMsg.StartCoroutine(aniMsg.MassageUnlock(Global.stageNum + 2));
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -20,8 +19,8 @@ public class ResultMenuAct : MonoBehaviour
         ((MeshFilter)MedalObj.GetComponent(typeof(MeshFilter))).mesh = MedalMesh[Global.medalNumber];
         // Same coin table as ResultAct.CoinCalculation; keep the two in step. The coin reward is
         // applied and saved each time this object starts.
-        int val1 = RuntimeServices.UnboxInt32(coinLev[Global.landNum][Global.medalNumber]);
-        int val2 = RuntimeServices.UnboxInt32(coinAdd[Global.landNum][Global.medalNumber]);
+        int val1 = (int)coinLev[Global.landNum][Global.medalNumber];
+        int val2 = (int)coinAdd[Global.landNum][Global.medalNumber];
         int val = (val1 + (val2 * Global.levelNum));
         ((TextMesh)this.transform.Find("plusCoin").GetComponent(typeof(TextMesh))).text = "+" + val;
         Global.coin += val;
@@ -47,7 +46,7 @@ public class ResultMenuAct : MonoBehaviour
     {
         int i;
         this.coinLev = new UnityScript.Lang.Array[1];
-        for (i = 0; i < Extensions.get_length(coinLev); i++)
+        for (i = 0; i < coinLev.Length; i++)
         {
             coinLev[i] = (UnityScript.Lang.Array)new UnityScript.Lang.Array[4];
         }
@@ -57,7 +56,7 @@ public class ResultMenuAct : MonoBehaviour
         coinLev[0][3] = 100;
 
         this.coinAdd = new UnityScript.Lang.Array[1];
-        for (i = 0; i < Extensions.get_length(coinAdd); i++)
+        for (i = 0; i < coinAdd.Length; i++)
         {
             coinAdd[i] = (UnityScript.Lang.Array)new UnityScript.Lang.Array[4];
         }

@@ -21,7 +21,7 @@ public class ResultPlaceAct : MonoBehaviour
 
     public virtual void StartChar(int num)
     {
-        for (int i = 0; i < Extensions.get_length(CharSelectObj); i++)
+        for (int i = 0; i < CharSelectObj.Length; i++)
         {
             this.CharSelectObj[i].SetActiveRecursively(false);
         }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 [Serializable]
 public class RockState : MonoBehaviour
 {
@@ -8,7 +7,7 @@ public class RockState : MonoBehaviour
 
     public virtual void Start()
     {
-        ((TextMesh)this.transform.Find("lockIcon/lockCost/Cost").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, coin);
+        ((TextMesh)this.transform.Find("lockIcon/lockCost/Cost").GetComponent(typeof(TextMesh))).text = "" + coin;
     }
 
     public virtual void Update()

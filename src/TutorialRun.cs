@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Drives the tutorial flow: loading, instruction messages, a countdown, then aiming rounds where
@@ -60,7 +59,7 @@ public class TutorialRun : MonoBehaviour
 		strTime = (TextMesh)obj;
 		TextMesh textMesh = strTime;
 		object arrowNum = this.arrowNum;
-		textMesh.text = RuntimeServices.op_Addition("Arrow:", arrowNum);
+		textMesh.text = "Arrow:" + arrowNum;
 		object obj2 = GameObject.FindObjectOfType(typeof(TutorialText_1));
 		MesScript = (TutorialText_1)obj2;
 		object obj3 = GameObject.FindObjectOfType(typeof(TutoArrowEvent));
@@ -69,7 +68,7 @@ public class TutorialRun : MonoBehaviour
 		// The message box starts hidden and only appears once ShowTutorial runs after the loading
 		// screen.
 		MessageBox.SetActiveRecursively(false);
-		StartCoroutine_Auto(LoadingStart());
+		StartCoroutine(LoadingStart());
 	}
 
 	public virtual void Update()
@@ -109,7 +108,7 @@ public class TutorialRun : MonoBehaviour
 		arrowNum = 5;
 		TextMesh textMesh = strTime;
 		int num = arrowNum;
-		textMesh.text = RuntimeServices.op_Addition("Arrow:", num);
+		textMesh.text = "Arrow:" + num;
 		ArrowScr.HideArrow();
 	}
 
@@ -119,7 +118,7 @@ public class TutorialRun : MonoBehaviour
 		arrowNum--;
 		TextMesh textMesh = strTime;
 		int num = arrowNum;
-		textMesh.text = RuntimeServices.op_Addition("Arrow:", num);
+		textMesh.text = "Arrow:" + num;
 		// When the last arrow is used, the target is cleared before the third message so Update
 		// stops drawing the gauge.
 		if (arrowNum <= 0)
@@ -156,7 +155,7 @@ public class TutorialRun : MonoBehaviour
 		MessageBox.SetActiveRecursively(true);
 		MesScript.ThreeMessage();
 		// Builds the key "stage_200_0_0"; storing 2 there records the tutorial as cleared.
-		string key = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("stage_", 200), "_"), 0), "_"), 0);
+		string key = "stage_" + 200 + "_" + 0 + "_" + 0;
 		PlayerPrefs.SetInt(key, 2);
 	}
 
@@ -185,7 +184,7 @@ public class TutorialRun : MonoBehaviour
 		Global.isCamMove = false;
 		currentPlay = TutorialLevel.count;
 		yield return new WaitForSeconds(0.5f);
-		StartCoroutine_Auto(MassageCount());
+		StartCoroutine(MassageCount());
 	}
 
 	public virtual IEnumerator MassageCount()

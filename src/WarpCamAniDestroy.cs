@@ -18,7 +18,7 @@ public class WarpCamAniDestroy : MonoBehaviour
 		transform.position = CamObj.transform.position;
 		transform.rotation = CamObj.transform.rotation;
 
-		StartCoroutine_Auto(AniPlay());
+		StartCoroutine(AniPlay());
 	}
 
 	public virtual void Update()

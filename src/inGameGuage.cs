@@ -1,5 +1,4 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -28,9 +27,9 @@ public class inGameGuage : MonoBehaviour
         animation.Play();
         animation.PlayQueued("inGameGuageLoop", QueueMode.CompleteOthers);
         GuageReCharge();
-        yield return StartCoroutine_Auto(GuageAnim());
+        yield return StartCoroutine(GuageAnim());
 
-        StartCoroutine_Auto(GuageShutDown());
+        StartCoroutine(GuageShutDown());
     }
 
     public virtual IEnumerator GuageShutDown()

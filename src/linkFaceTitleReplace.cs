@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -17,20 +16,7 @@ public class linkFaceTitleReplace : MonoBehaviour
         {
             // Key has the form "stage_<land>_<step>_<stage>", e.g. land 2, step 0, stage 3 gives
             // "stage_2_0_3". A missing key reads as 0.
-            string key =
-                RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                RuntimeServices.op_Addition("stage_", landNum),
-                                "_"
-                            ),
-                            i
-                        ),
-                        "_"
-                    ),
-                    stageNum
-                );
+            string key = "stage_" + landNum + "_" + i + "_" + stageNum;
             stageInfo[i] = PlayerPrefs.GetInt(key);
         }
     }
@@ -45,7 +31,7 @@ public class linkFaceTitleReplace : MonoBehaviour
         i = 1;
         for (; i <= 5; i = checked(i + 1))
         {
-            steps = transform.Find(RuntimeServices.op_Addition("step0", i));
+            steps = transform.Find("step0" + i);
             stepMesh = (MeshFilter)steps.GetComponent(typeof(MeshFilter));
             // The saved value indexes faceMesh directly, so faceMesh must have an entry for every
             // value that can be stored.

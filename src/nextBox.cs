@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -23,20 +22,7 @@ public class nextBox : MonoBehaviour
         {
             // Same "stage_<land>_<step>_<stage>" key as the title screen, taken from Global
             // instead of fields.
-            string key =
-                RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                RuntimeServices.op_Addition("stage_", Global.landNum),
-                                "_"
-                            ),
-                            i
-                        ),
-                        "_"
-                    ),
-                    Global.stageNum
-                );
+            string key = "stage_" + Global.landNum + "_" + i + "_" + Global.stageNum;
             stageInfo[i] = PlayerPrefs.GetInt(key);
         }
     }
@@ -49,19 +35,13 @@ public class nextBox : MonoBehaviour
         if (Global.stageNum < 9)
             transform = (Transform)
                 Resources.Load(
-                    RuntimeServices.op_Addition(
-                        "prefabs/landIcon/landIconStage0",
-                        checked(Global.stageNum + 1)
-                    ),
+                    "prefabs/landIcon/landIconStage0" + checked(Global.stageNum + 1),
                     typeof(Transform)
                 );
         else
             transform = (Transform)
                 Resources.Load(
-                    RuntimeServices.op_Addition(
-                        "prefabs/landIcon/landIconStage",
-                        checked(Global.stageNum + 1)
-                    ),
+                    "prefabs/landIcon/landIconStage" + checked(Global.stageNum + 1),
                     typeof(Transform)
                 );
         Transform transform2 = (Transform)UnityEngine.Object.Instantiate(transform);

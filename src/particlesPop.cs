@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -12,7 +11,7 @@ public class particlesPop : MonoBehaviour
     /// </summary>
     public virtual void popParticle(int no)
     {
-        if (no < Extensions.get_length(particleOBJ))
+        if (no < particleOBJ.Length)
         {
             base.audio.PlayOneShot(base.audio.clip);
             Transform transform = (Transform)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -22,32 +21,11 @@ public class rankBox : MonoBehaviour
         numRank = new int[6];
         for (
             int i = 0;
-            i < Extensions.get_length(numRank);
+            i < numRank.Length;
             i = checked(i + 1)
         )
             numRank[i] = PlayerPrefs.GetInt(
-                RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                RuntimeServices.op_Addition(
-                                    RuntimeServices.op_Addition(
-                                        RuntimeServices.op_Addition(
-                                            "Rank_",
-                                            Global.landNum
-                                        ),
-                                        "_"
-                                    ),
-                                    Global.levelNum
-                                ),
-                                "_"
-                            ),
-                            Global.stageNum
-                        ),
-                        "_"
-                    ),
-                    i
-                )
+                "Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_" + i
             );
     }
 
@@ -57,19 +35,8 @@ public class rankBox : MonoBehaviour
         // "prefabs/stageDifficultTime1/stage1_dif2Time". The prefab must carry a stageProperty.
         rankObj = (GameObject)
             Resources.Load(
-                RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                "prefabs/stageDifficultTime1/stage",
-                                checked(Global.stageNum + 1)
-                            ),
-                            "_dif"
-                        ),
-                        checked(Global.levelNum + 1)
-                    ),
-                    "Time"
-                ),
+                "prefabs/stageDifficultTime1/stage" + checked(Global.stageNum + 1) + "_dif"
+                    + checked(Global.levelNum + 1) + "Time",
                 typeof(GameObject)
             );
         getRankTime = (stageProperty)
@@ -96,29 +63,9 @@ public class rankBox : MonoBehaviour
                 num = numRank[i] / 100;
                 num2 = numRank[i] % 100;
                 if (num2 > 9)
-                    text =
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                RuntimeServices.op_Addition(
-                                    RuntimeServices.op_Addition(string.Empty, num),
-                                    "."
-                                ),
-                                num2
-                            ),
-                            " sec"
-                        );
+                    text = num + "." + num2 + " sec";
                 else
-                    text =
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(
-                                RuntimeServices.op_Addition(
-                                    RuntimeServices.op_Addition(string.Empty, num),
-                                    ".0"
-                                ),
-                                num2
-                            ),
-                            " sec"
-                        );
+                    text = num + ".0" + num2 + " sec";
             }
             else
                 text = " -  -      -  - ";
@@ -146,9 +93,7 @@ public class rankBox : MonoBehaviour
         // values are 1..9.
         if (rankNo > 0)
         {
-            Transform transform = this.transform.Find(
-                RuntimeServices.op_Addition("shadePoint0", rankNo)
-            );
+            Transform transform = this.transform.Find("shadePoint0" + rankNo);
             greenBar = (Transform)
                 Resources.Load("prefabs/greenShadeBar", typeof(Transform));
             Transform transform2 = (Transform)UnityEngine.Object.Instantiate(greenBar);
