@@ -35,7 +35,7 @@ public class AccCorrect : MonoBehaviour {
 		originDistance = 0;
 		direction = 1;
 		distance = 0;
-		originPoint = (GameObject.Find("ResponseStart") as GameObject).transform;
+		originPoint = GameObject.Find("ResponseStart").transform;
 	}
 	public virtual  void resetMarathon () {
 		currentDC = null;
@@ -52,7 +52,7 @@ public class AccCorrect : MonoBehaviour {
 		originDistance += distance;
 		direction = 1;
 		distance = 0;
-		originPoint = (GameObject.Find("ResponseStart") as GameObject).transform;
+		originPoint = GameObject.Find("ResponseStart").transform;
 	}
 	/// <summary>
 	/// Called with a correction point and a side flag; a change of flag on the same point means the
@@ -131,7 +131,7 @@ public class AccCorrect : MonoBehaviour {
 		originDistance = 0;
 		direction = 1;
 		distance = 0;
-		originPoint = (GameObject.Find("ResponseStart") as GameObject).transform;
+		originPoint = GameObject.Find("ResponseStart").transform;
 
 		DCComponent.setAccel( this);
 	}

@@ -24,7 +24,7 @@ public class AcceleationData : MonoBehaviour {
 	public virtual  void resetOldRotation () {
 		// Matches the rotation that correct(0) gives, so the smoothing restarts from the reset
 		// pose.
-		oldRotation = Quaternion.AngleAxis( (float) (-90), Vector3.up);
+		oldRotation = Quaternion.AngleAxis( -90, Vector3.up);
 		oldRotation = Quaternion.Euler( 65, oldRotation.eulerAngles.y, oldRotation.eulerAngles.z);
 	}
 	public virtual  void Awake () {
@@ -138,7 +138,7 @@ public class AcceleationData : MonoBehaviour {
 		CamPoint.transform.localPosition = camPointPos;
 	}
 	public virtual  void SettingLoad () {
-		Target = (GameObject) GameObject.Find("MB00");
+		Target = GameObject.Find("MB00");
 		CamPoint = Target.transform.Find("Campoint").gameObject;	
 		RunScript = (RunRun) Target.GetComponent(typeof(RunRun));
 		distance = 25;

@@ -11,8 +11,7 @@ public class Btn_DiffSelect_1 : MonoBehaviour {
 	/// </summary>
 	public virtual void BtnAction() {
         transform.parent.audio.Play();
-        int temp = 0;
-        Global.levelNum = temp;
+        Global.levelNum = 0;
         UI_Main UIScr = (UI_Main) FindObjectOfType(typeof(UI_Main));
         UIScr.StageListLevel();
     }

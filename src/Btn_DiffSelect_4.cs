@@ -11,8 +11,7 @@ public class Btn_DiffSelect_4 : MonoBehaviour {
 	/// </summary>
 	public virtual void BtnAction() {
         transform.parent.audio.Play();
-        int temp = 3;
-        Global.levelNum = temp;
+        Global.levelNum = 3;
         UI_Main UIScr = (UI_Main) FindObjectOfType(typeof(UI_Main));
         UIScr.StageListLevel();
     }

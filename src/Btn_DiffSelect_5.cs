@@ -11,8 +11,7 @@ public class Btn_DiffSelect_5 : MonoBehaviour {
 	/// </summary>
 	public virtual void BtnAction() {
         transform.parent.audio.Play();
-        int temp = 4;
-        Global.levelNum = temp;
+        Global.levelNum = 4;
         UI_Main UIScr = (UI_Main) FindObjectOfType(typeof(UI_Main));
         UIScr.StageListLevel();
     }

@@ -30,7 +30,7 @@ public class Btn_FaceTuto : MonoBehaviour {
             // Tutorial scenes are numbered from 1: stage 0 loads "tutorial01". Stages of 9 or more
             // give names like "tutorial010".
             int stageNum = checked(Global.stageNum + 1);
-            Application.LoadLevel((String) GotoTutorial(stageNum));
+            Application.LoadLevel(GotoTutorial(stageNum));
         }
     }
     public virtual void _SetVar(int _s, bool _i) {

@@ -7,7 +7,6 @@ public class Btn_GotoTuto : MonoBehaviour
         // Land 200 marks the tutorial; level and stage are reset so that earlier values do not
         // carry over.
         Global.landNum = 200; Global.levelNum = 0; Global.stageNum = 0;
-        string level = "tutorial01";
-        Application.LoadLevel(level);
+        Application.LoadLevel("tutorial01");
     }
 }

@@ -7,8 +7,7 @@ public class Btn_Land01 : MonoBehaviour
         this.gameObject.transform.parent.audio.Play();
         UI_Main UIScript = (UI_Main)FindObjectOfType( typeof(UI_Main) ); 
         if(UIScript._CompareLevel(LevelName.run)){
-            int tmpdata = 0;
-            Global.landNum = tmpdata;
+            Global.landNum = 0;
             UIScript.DiffListLevel();
             // The focus animation plays on the parent object, not on the button itself.
             GameObject buttonAni = this.gameObject.transform.parent.gameObject;

@@ -7,8 +7,7 @@ public class Btn_LandTutorial : MonoBehaviour
         this.gameObject.transform.parent.audio.Play();
         UI_Main UIScript = (UI_Main)FindObjectOfType( typeof(UI_Main) ); 
         if(UIScript._CompareLevel(LevelName.run)) {
-            int tmpdata = 200;
-            Global.landNum = tmpdata;
+            Global.landNum = 200;
             // Level is reset to 0 for the tutorial; land 200 marks the tutorial.
             Global.levelNum = 0;
             UIScript.TutoListLevel();

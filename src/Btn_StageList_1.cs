@@ -9,8 +9,7 @@ public class Btn_StageList_1 : MonoBehaviour
 				int num = 0;
 				StageListAct script = (StageListAct)FindObjectOfType (typeof(StageListAct));
 				// A stage opens only when its saved info is above zero; index 0 is list item 1.
-				int i = script._GetStageInfo (num);
-				if (i > 0) {
+				if (script._GetStageInfo (num) > 0) {
 						// ShareStage is sent to this object's own components.
 						SendMessage ("ShareStage", num);
 				}

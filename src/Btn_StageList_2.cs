@@ -9,8 +9,7 @@ public class Btn_StageList_2 : MonoBehaviour
 				int num = 1;
 				StageListAct script = (StageListAct)FindObjectOfType (typeof(StageListAct));
 				// Index 1 is list item 2, and it opens only when its saved info is above zero.
-				int i = script._GetStageInfo (num);
-				if (i > 0) {
+				if (script._GetStageInfo (num) > 0) {
 						SendMessage ("ShareStage", num);
 				}
 		}

@@ -9,8 +9,7 @@ public class Btn_StageList_3 : MonoBehaviour
 				int num = 2;
 				StageListAct script = (StageListAct)FindObjectOfType (typeof(StageListAct));
 				// Index 2 is list item 3, and it opens only when its saved info is above zero.
-				int i = script._GetStageInfo (num);
-				if (i > 0) {
+				if (script._GetStageInfo (num) > 0) {
 						SendMessage ("ShareStage", num);
 				}
 		}

@@ -9,8 +9,7 @@ public class Btn_StageList_5 : MonoBehaviour
 				int num = 4;
 				StageListAct script = (StageListAct)FindObjectOfType (typeof(StageListAct));
 				// Index 4 is list item 5, and it opens only when its saved info is above zero.
-				int i = script._GetStageInfo (num);
-				if (i > 0) {
+				if (script._GetStageInfo (num) > 0) {
 						SendMessage ("ShareStage", num);
 				}
 		}

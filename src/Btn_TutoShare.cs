@@ -22,13 +22,9 @@ public class Btn_TutoShare : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         
         
-        string str;
-        
         // Scene names are 1-based: num 0 loads "tutorial01", num 6 loads "tutorial07". This
         // pattern only works for single-digit stage numbers.
-        str = "tutorial0" + (num + 1);
-        
-        Application.LoadLevel(str );
+        Application.LoadLevel("tutorial0" + (num + 1));
         
    
     }

@@ -175,9 +175,9 @@ public class DifResultAct : MonoBehaviour
                 if(temp > 0){
                     str3 = "+";
                     
-                    ((Component)((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh)))).renderer.material = whiteFontMat;
+                    ((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh))).renderer.material = whiteFontMat;
                 }else{
-                    ((Component)((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh)))).renderer.material = yellowFontMat;
+                    ((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh))).renderer.material = yellowFontMat;
 
                     str3 = "-";
                 }
@@ -193,7 +193,7 @@ public class DifResultAct : MonoBehaviour
                     ((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh))).text = str3 + tempTemp + "." + tempRemainder;
                 }
             }else{
-                ((Component)((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh)))).renderer.material = NotYetFontMat;
+                ((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh))).renderer.material = NotYetFontMat;
 
                 ((TextMesh)RecTimeObj[i].GetComponent(typeof(TextMesh))).text = "No data";
             }

@@ -49,9 +49,9 @@ public class IntroDescAct : MonoBehaviour
     }
     // The icon is parented under "landIconPoint" and moved to its local origin so it sits exactly
     // on that point.
-    Transform transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.landIconPrefab);
-    transform.parent = this.transform.Find("landIconPoint");
-    transform.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+    Transform landIcon = (Transform)UnityEngine.Object.Instantiate(this.landIconPrefab);
+    landIcon.parent = this.transform.Find("landIconPoint");
+    landIcon.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
   }
 
   public virtual void Update()
@@ -75,23 +75,20 @@ public class IntroDescAct : MonoBehaviour
   /// </summary>
   public virtual void BestRecordFunc()
   {
-    int num = PlayerPrefs.GetInt("Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_0");
-    string text = "" + (num / 100);
-    string text2 = null;
-    string text3;
+    int bestTime = PlayerPrefs.GetInt("Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_0");
+    string seconds = "" + (bestTime / 100);
+    string hundredths = null;
     // Values from 0 to 9 need a padding zero, or 1205 would read "12.5".
-    if (num % 100 > 9) {
-      text3 = "." + (num % 100);
-      text2 = text3;
+    if (bestTime % 100 > 9) {
+      hundredths = "." + (bestTime % 100);
     } else {
-      text3 = ".0" + (num % 100);
-      text2 = text3;
+      hundredths = ".0" + (bestTime % 100);
     }
     // A missing key reads as 0, which is shown as "-.--" rather than "0.00".
-    if (num > 0) {
-      ((TextMesh)((Component)this.BestRecordObj).GetComponent(typeof(TextMesh))).text = text + text2;
+    if (bestTime > 0) {
+      ((TextMesh)this.BestRecordObj.GetComponent(typeof(TextMesh))).text = seconds + hundredths;
     } else {
-      ((TextMesh)((Component)this.BestRecordObj).GetComponent(typeof(TextMesh))).text = "-.--";
+      ((TextMesh)this.BestRecordObj.GetComponent(typeof(TextMesh))).text = "-.--";
     }
   }
 
@@ -102,44 +99,36 @@ public class IntroDescAct : MonoBehaviour
   public virtual void MedlaRecFunc()
   {
     stageProperty stageProperty = (stageProperty)UnityEngine.Object.FindObjectOfType(typeof(stageProperty));
-    float[] array = new float[4];
-    // The new array is replaced straight away, so only stageProperty.timeLimit is used.
-    array = stageProperty.timeLimit;
-    int num = 0;
-    while (num < this.MedalRecordObj.Length) {
-      string text = "" + array[3 - num];
-      ((TextMesh)((Component)this.MedalRecordObj[num]).GetComponent(typeof(TextMesh))).text = text;
-      num++;
+    float[] timeLimit = stageProperty.timeLimit;
+    int i = 0;
+    while (i < this.MedalRecordObj.Length) {
+      string text = "" + timeLimit[3 - i];
+      ((TextMesh)this.MedalRecordObj[i].GetComponent(typeof(TextMesh))).text = text;
+      i++;
     }
   }
 
   /// <summary>
-  /// Only one face is shown. num must be 0 to 4, otherwise the indexing throws after every face has
-  /// already been hidden.
+  /// Only one face is shown. level must be 0 to 4, otherwise the indexing throws after every face
+  /// has already been hidden.
   /// </summary>
-  public virtual void DifficultFaceFunc(int num)
+  public virtual void DifficultFaceFunc(int level)
   {
-    int num2 = 0;
-    while (num2 < this.DifficultyFaceObj.Length) {
-      ((Component)this.DifficultyFaceObj[num2]).gameObject.active = false;
-      num2++;
+    int i = 0;
+    while (i < this.DifficultyFaceObj.Length) {
+      this.DifficultyFaceObj[i].gameObject.active = false;
+      i++;
     }
-    ((Component)this.DifficultyFaceObj[num]).gameObject.active = true;
+    this.DifficultyFaceObj[level].gameObject.active = true;
   }
 
   /// <summary>
-  /// num must be 0 to 4, matching the face indices in DifficultFaceFunc.
+  /// level must be 0 to 4, matching the face indices in DifficultFaceFunc.
   /// </summary>
-  public virtual void DifficultTextFunc(int num)
+  public virtual void DifficultTextFunc(int level)
   {
-    string[] array;
-    (array = new string[5])[0] = "Very easy";
-    array[1] = "Easy";
-    array[2] = "Normal";
-    array[3] = "Hard";
-    array[4] = "Very hard";
-    string[] text = array;
-    ((TextMesh)((Component)this.DifficultyTextObj).GetComponent(typeof(TextMesh))).text = text[num];
+    string[] text = new string[5] { "Very easy", "Easy", "Normal", "Hard", "Very hard" };
+    ((TextMesh)this.DifficultyTextObj.GetComponent(typeof(TextMesh))).text = text[level];
   }
 
   public virtual void Main()

@@ -30,9 +30,9 @@ public class IntroDescMaAct : MonoBehaviour
     } else {
       this.landIconPrefab = ((Transform)Resources.Load("prefabs/landIcon/landIconMarathone" + (Global.stageNum + 1), typeof(Transform)));
     }
-    Transform transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.landIconPrefab);
-    transform.parent = this.transform.Find("landIconPoint");
-    transform.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+    Transform landIcon = (Transform)UnityEngine.Object.Instantiate(this.landIconPrefab);
+    landIcon.parent = this.transform.Find("landIconPoint");
+    landIcon.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
   }
 
   public virtual void Update()
@@ -44,7 +44,7 @@ public class IntroDescMaAct : MonoBehaviour
   /// </summary>
   public virtual void DescStart()
   {
-    ((TextMesh)((Component)this.BestRecObj).GetComponent(typeof(TextMesh))).text = "" + PlayerPrefs.GetInt("marathon_" + Global.stageNum);
+    ((TextMesh)this.BestRecObj.GetComponent(typeof(TextMesh))).text = "" + PlayerPrefs.GetInt("marathon_" + Global.stageNum);
   }
 
   public virtual void Main()

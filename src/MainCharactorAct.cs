@@ -25,12 +25,12 @@ public class MainCharactorAct : MonoBehaviour
   /// </summary>
   public virtual void StartChar(int num)
   {
-    int num2 = 0;
-    while (num2 < this.CharSelectObj.Length) {
-      ((Component)this.CharSelectObj[num2]).gameObject.SetActiveRecursively(false);
-      num2++;
+    int i = 0;
+    while (i < this.CharSelectObj.Length) {
+      this.CharSelectObj[i].gameObject.SetActiveRecursively(false);
+      i++;
     }
-    ((Component)this.CharSelectObj[num]).gameObject.SetActiveRecursively(true);
+    this.CharSelectObj[num].gameObject.SetActiveRecursively(true);
   }
 
   /// <summary>
@@ -39,11 +39,11 @@ public class MainCharactorAct : MonoBehaviour
   public virtual void SelectChar(int num)
   {
     for (int i = 0; i < this.CharSelectObj.Length; i++) {
-      ((Component)this.CharSelectObj[i]).gameObject.SetActiveRecursively(false);
+      this.CharSelectObj[i].gameObject.SetActiveRecursively(false);
     }
     bgCamMove bgCamMove = (bgCamMove)UnityEngine.Object.FindObjectOfType(typeof(bgCamMove));
     bgCamMove.moveCamTo(num + 1);
-    ((Component)this.CharSelectObj[num]).gameObject.SetActiveRecursively(true);
+    this.CharSelectObj[num].gameObject.SetActiveRecursively(true);
   }
 
   public virtual void Main()

@@ -31,18 +31,18 @@ public class MarathonAct : MonoBehaviour
 
   public virtual void SettingStage()
   {
-    int num = 0;
-    while (num < 4) {
-      ((TextMesh)((Component)((Component)this.MarathonListObj[num]).transform.Find("record")).GetComponent(typeof(TextMesh))).text = "" + this.marathonListInfo[num];
-      num++;
+    int i = 0;
+    while (i < 4) {
+      ((TextMesh)this.MarathonListObj[i].transform.Find("record").GetComponent(typeof(TextMesh))).text = "" + this.marathonListInfo[i];
+      i++;
     }
   }
 
   public virtual void LoadStageInfo()
   {
     for (int i = 0; i < 4; i++) {
-      string text = "marathon_" + i;
-      this.marathonListInfo[i] = PlayerPrefs.GetInt(text);
+      string key = "marathon_" + i;
+      this.marathonListInfo[i] = PlayerPrefs.GetInt(key);
     }
   }
 

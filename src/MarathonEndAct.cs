@@ -10,8 +10,8 @@ public class MarathonEndAct : MonoBehaviour
 {
   public virtual void Start()
   {
-    ((TextMesh)((Component)((Component)this).transform.Find("lapStar/lapNumber")).GetComponent(typeof(TextMesh))).text = "" + Global.marathonLap;
-    ((TextMesh)((Component)((Component)this).transform.Find("dialogueSmall/addCoin/coinNumber")).GetComponent(typeof(TextMesh))).text = "" + this.CoinTotal();
+    ((TextMesh)this.transform.Find("lapStar/lapNumber").GetComponent(typeof(TextMesh))).text = "" + Global.marathonLap;
+    ((TextMesh)this.transform.Find("dialogueSmall/addCoin/coinNumber").GetComponent(typeof(TextMesh))).text = "" + this.CoinTotal();
     this.SaveMarathon();
   }
 
@@ -21,10 +21,10 @@ public class MarathonEndAct : MonoBehaviour
 
   public virtual void SaveMarathon()
   {
-    string text = "marathon_" + Global.stageNum;
-    int record = PlayerPrefs.GetInt(text);
+    string key = "marathon_" + Global.stageNum;
+    int record = PlayerPrefs.GetInt(key);
     if (Global.marathonLap > record) {
-      PlayerPrefs.SetInt(text, Global.marathonLap);
+      PlayerPrefs.SetInt(key, Global.marathonLap);
     }
   }
 
@@ -34,17 +34,17 @@ public class MarathonEndAct : MonoBehaviour
   /// </summary>
   public virtual int CoinTotal()
   {
-    int num = 0;
-    int num2 = 0;
+    int total = 0;
+    int lapCoins = 0;
     for (int i = 0; i < Global.marathonLap; i++) {
       if (i + 1 < 20) {
-        num2 = 50 + i * 20;
+        lapCoins = 50 + i * 20;
       } else {
-        num2 = 500;
+        lapCoins = 500;
       }
-      num += num2;
+      total += lapCoins;
     }
-    return num;
+    return total;
   }
 
   public virtual void Main()

@@ -105,7 +105,7 @@ public class PlayUI : MonoBehaviour
                                 // Squared distance, so no square root is needed. The 30000
                                 // threshold is about 173 pixels: a 100 by 150 swipe gives 10000 +
                                 // 22500 = 32500, which counts.
-                                float dragDistance = Mathf.Pow(val2.x - this.touchPosition.x, (float)2) + Mathf.Pow(val2.y - this.touchPosition.y, (float)2);
+                                float dragDistance = Mathf.Pow(val2.x - this.touchPosition.x, 2) + Mathf.Pow(val2.y - this.touchPosition.y, 2);
                                 float fingerDistance = 30000;
                                 // Releases within the threshold are treated as taps, so they do
                                 // nothing here.

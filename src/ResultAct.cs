@@ -97,7 +97,7 @@ public class ResultAct : MonoBehaviour
     public virtual void HurryUpEvent()
     {
         this.transform.Find("timeRecord").animation.Play("TimeHurryUpPop");
-        ((Animation)this.transform.Find("timeRecord").animation).PlayQueued("TimeHurryUpLoop", QueueMode.CompleteOthers);
+        this.transform.Find("timeRecord").animation.PlayQueued("TimeHurryUpLoop", QueueMode.CompleteOthers);
     }
 
     public virtual void ResultLevel()
@@ -132,18 +132,18 @@ public class ResultAct : MonoBehaviour
         {
             // Formats hundredths as seconds with two decimals. 905 gives 9 and 5, which is padded
             // to "9.05".
-            int val1 = rankRecord[i] / 100;
-            int val2 = rankRecord[i] % 100;
-            string val = null;
-            if (val2 > 9)
+            int seconds = rankRecord[i] / 100;
+            int hundredths = rankRecord[i] % 100;
+            string timeText = null;
+            if (hundredths > 9)
             {
-                val = (val1 + ("." + val2));
+                timeText = (seconds + ("." + hundredths));
             }
             else
             {
-                val = (val1 + (".0" + val2));
+                timeText = (seconds + (".0" + hundredths));
             }
-            ((TextMesh)RecodeTimeObj[i].GetComponent(typeof(TextMesh))).text = val.ToString();
+            ((TextMesh)RecodeTimeObj[i].GetComponent(typeof(TextMesh))).text = timeText.ToString();
         }
     }
 
@@ -158,43 +158,43 @@ public class ResultAct : MonoBehaviour
 
         previousMedalVar = PlayerPrefs.GetInt(rname);
 
-        int val = 0;
+        int medal = 0;
         // A time equal to a limit still earns that medal. Anything slower than rankRecord[3] gives
         // 4, meaning no medal.
         if (timeCnt <= this.rankRecord[0])
         {
-            val = 0;
+            medal = 0;
         }
         else
         {
             if (timeCnt <= this.rankRecord[1])
             {
-                val = 1;
+                medal = 1;
             }
             else
             {
                 if (timeCnt <= this.rankRecord[2])
                 {
-                    val = 2;
+                    medal = 2;
                 }
                 else
                 {
                     if (timeCnt <= this.rankRecord[3])
                     {
-                        val = 3;
+                        medal = 3;
                     }
                     else
                     {
-                        val = 4;
+                        medal = 4;
                     }
                 }
             }
         }
-        Global.medalNumber = val;
-        this.HeadPosition(val, timeCnt);
+        Global.medalNumber = medal;
+        this.HeadPosition(medal, timeCnt);
         // This print is debug output only.
         print("aas");
-        StageSave(val);
+        StageSave(medal);
     }
 
     public virtual void MedalSetting()
@@ -202,71 +202,71 @@ public class ResultAct : MonoBehaviour
         this.RunScript._SetCurrentPlay(PlayLevel.result);
         int timeCnt;
         timeCnt = this.RunScript._GetPlayTimeCnt();
-        int val = 0;
+        int medal = 0;
         if (timeCnt <= this.rankRecord[0])
         {
-            val = 0;
+            medal = 0;
         }
         else
         {
             if (timeCnt <= this.rankRecord[1])
             {
-                val = 1;
+                medal = 1;
             }
             else
             {
                 if (timeCnt <= this.rankRecord[2])
                 {
-                    val = 2;
+                    medal = 2;
                 }
                 else
                 {
                     if (timeCnt <= this.rankRecord[3])
                     {
-                        val = 3;
+                        medal = 3;
                     }
                     else
                     {
-                        val = 4;
+                        medal = 4;
                     }
                 }
             }
         }
-        Global.medalNumber = val;
+        Global.medalNumber = medal;
         print("medalNumber = " + Global.medalNumber);
     }
 
-    public virtual void HeadPosition(int num, int time)
+    public virtual void HeadPosition(int medal, int time)
     {
-        int val;
-        val = 0;
+        int bandTime;
+        bandTime = 0;
         float range;
         range = 0f;
-        int sc;
-        sc = 0;
-        float ret;
-        ret = 0f;
-        if (num == 0)
+        int timeUnder;
+        timeUnder = 0;
+        float offset;
+        offset = 0f;
+        if (medal == 0)
         {
-            val = this.rankRecord[0];
+            bandTime = this.rankRecord[0];
             range = this.headPos[5] - this.headPos[4];
-            sc = (this.rankRecord[0] - time);
+            timeUnder = (this.rankRecord[0] - time);
             // Moves the marker within the medal's band by how far the time is under the limit.
             // With rankRecord[0]=2000 and time 1800, 200/2000 of the top band is added to
             // headPos[4].
-            ret = sc * range / val;
-            tangyaHeadPos = ret + this.headPos[4];
+            offset = timeUnder * range / bandTime;
+            tangyaHeadPos = offset + this.headPos[4];
         }
         else
         {
-            if (num < 4)
+            if (medal < 4)
             {
                 // The band for this medal spans from the previous limit up to this one.
-                val = this.rankRecord[num] - this.rankRecord[num - 1];
-                range = this.headPos[5 - num] - this.headPos[4 - num];
-                sc = (this.rankRecord[num] - time);
-                ret = sc * range / val;
-                tangyaHeadPos = (ret + this.headPos[4 - num]);
+                bandTime = this.rankRecord[medal] - this.rankRecord[medal - 1];
+                range = this.headPos[5 - medal] - this.headPos[4 - medal];
+                timeUnder = (this.rankRecord[medal] - time);
+                offset = timeUnder * range / bandTime;
+                tangyaHeadPos = (offset + this.headPos[4 - medal]);
             }
             else
                 tangyaHeadPos = this.headPos[0];
@@ -306,9 +306,8 @@ public class ResultAct : MonoBehaviour
             str = "timeRecord/inGame_rankBG/point0" + (1 + minRank);
             float height;
             height = this.transform.Find(str).position.y;
-            float _ObjectPosition2_ = height;
             var tempVector = this.TangyaHeadRankObj.transform.position;
-            tempVector.y = _ObjectPosition2_;
+            tempVector.y = height;
             this.TangyaHeadRankObj.transform.position = tempVector;
         }
         else
@@ -319,25 +318,25 @@ public class ResultAct : MonoBehaviour
 
     public virtual void RankString()
     {
-        int val1;
-        val1 = 0;
-        int val2;
-        val2 = 0;
+        int seconds;
+        seconds = 0;
+        int hundredths;
+        hundredths = 0;
         int i;
         i = 0;
         while (i < numRank.Length)
         {
             if (this.numRank[i] > 0)
             {
-                val1 = this.numRank[i] / 100;
-                val2 = this.numRank[i] % 100;
-                if (val2 > 9)
+                seconds = this.numRank[i] / 100;
+                hundredths = this.numRank[i] % 100;
+                if (hundredths > 9)
                 {
-                    this.arrayRank[i] = (1 + i) + ".    " + val1 + "." + val2;
+                    this.arrayRank[i] = (1 + i) + ".    " + seconds + "." + hundredths;
                 }
                 else
                 {
-                    this.arrayRank[i] = (1 + i) + ".    " + val1 + ".0" + val2;
+                    this.arrayRank[i] = (1 + i) + ".    " + seconds + ".0" + hundredths;
                 }
             }
             else
@@ -407,10 +406,9 @@ public class ResultAct : MonoBehaviour
 
         // Only row 0 exists, so landNum must be 0. medalNumber must be 0 to 3, because 4 (no
         // medal) overflows the table. Example: medal 1 at level 2 gives 160 + 2*2 = 164.
-        int val1 = (int)tableLev[Global.landNum][Global.medalNumber];
-        int val2 = (int)tableCost[Global.landNum][Global.medalNumber];
-        int val = (val1 + (val2 * Global.levelNum));
-        return val;
+        int baseCoins = (int)tableLev[Global.landNum][Global.medalNumber];
+        int coinsPerLevel = (int)tableCost[Global.landNum][Global.medalNumber];
+        return (baseCoins + (coinsPerLevel * Global.levelNum));
     }
 
     public virtual int ReRank()
@@ -463,26 +461,26 @@ public class ResultAct : MonoBehaviour
         }
     }
 
-    public virtual void StageSave(int val)
+    public virtual void StageSave(int medal)
     {
         // Stored stage values mean 1 = unlocked and 2 to 4 = medal grade, with higher being
         // better. No medal gives 0, which never overwrites or unlocks anything.
-        int record = (4 - val);
-        string name = "stage_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum;
-        int temp = PlayerPrefs.GetInt(name);
-        if (record > temp)
+        int record = (4 - medal);
+        string key = "stage_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum;
+        int savedRecord = PlayerPrefs.GetInt(key);
+        if (record > savedRecord)
         {
-            PlayerPrefs.SetInt(name, record);
+            PlayerPrefs.SetInt(key, record);
         }
         // Stage 9 is the last in a level, so no next key is written after it.
         if (Global.stageNum < 9)
         {
-            name = "stage_" + Global.landNum + "_" + Global.levelNum + "_" + (Global.stageNum + 1);
-            int temp2 = PlayerPrefs.GetInt(name);
+            key = "stage_" + Global.landNum + "_" + Global.levelNum + "_" + (Global.stageNum + 1);
+            int nextRecord = PlayerPrefs.GetInt(key);
             // Unlocks only a stage still at 0, so an earned medal there is never lowered to 1.
-            if (record > 0 && temp2 == 0)
+            if (record > 0 && nextRecord == 0)
             {
-                PlayerPrefs.SetInt(name, 1);
+                PlayerPrefs.SetInt(key, 1);
                 AniMessage aniMsg = (AniMessage)UnityEngine.Object.FindObjectOfType(typeof(AniMessage));
                 // stageNum + 2 is the next stage counted from 1, shown in the unlock message.
                 aniMsg.StartCoroutine(aniMsg.MassageUnlock(Global.stageNum + 2));

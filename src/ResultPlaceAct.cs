@@ -12,8 +12,8 @@ public class ResultPlaceAct : MonoBehaviour
     {
         // Only two characters exist, so charNumber must be 0 or 1.
         this.CharSelectObj = new GameObject[2];
-        this.CharSelectObj[0] = (GameObject)GameObject.Find("MB02");
-        this.CharSelectObj[1] = (GameObject)GameObject.Find("MB03");
+        this.CharSelectObj[0] = GameObject.Find("MB02");
+        this.CharSelectObj[1] = GameObject.Find("MB03");
         this.StartChar(Global.charNumber);
         // Runs after the character is set so the banner is placed once the scene is ready.
         AdBinding.SetBottom(0);

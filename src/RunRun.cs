@@ -352,11 +352,9 @@ public class RunRun : MonoBehaviour {
 					}
 
 					//positionを操作するメソッド
-					float zero2 = imitationHeight;
-					Vector3 _scopedLocal;
-					_scopedLocal = ImitationPref.transform.position;
-					_scopedLocal.y = zero2;
-					ImitationPref.transform.position = _scopedLocal;
+					Vector3 position = ImitationPref.transform.position;
+					position.y = imitationHeight;
+					ImitationPref.transform.position = position;
 
 				}
 
@@ -950,13 +948,9 @@ public class RunRun : MonoBehaviour {
 
 			// Zeroing only the y component of a quaternion does not give a clean yaw of 0 unless
 			// other components fit; the resulting rotation is used as stored.
-			float zero2 = 0;//どのみちrotationできないため
-			Quaternion _scopedLocal;
-			_scopedLocal = this.transform.rotation;
-			_scopedLocal.y = zero2;
-			Quaternion _scopedLocal_2;
-			_scopedLocal_2 = _scopedLocal;
-			this.transform.rotation = _scopedLocal_2;
+			Quaternion rotation = this.transform.rotation;
+			rotation.y = 0;//どのみちrotationできないため
+			this.transform.rotation = rotation;
 
 
 			Global.isCamMove = false;	//カメラ移動をしない宣言
@@ -991,13 +985,9 @@ public class RunRun : MonoBehaviour {
 
 				this.transform.position = ResponseObj.transform.position;	//位置を調整
 
-				float zero2 = 0;//どのみちrotationできないため
-				Quaternion _scopedLocal;
-				_scopedLocal = this.transform.rotation;
-				_scopedLocal.y = zero2;
-				Quaternion _scopedLocal_2;
-				_scopedLocal_2 = _scopedLocal;
-				this.transform.rotation = _scopedLocal_2;
+				Quaternion rotation = this.transform.rotation;
+				rotation.y = 0;//どのみちrotationできないため
+				this.transform.rotation = rotation;
 
 
 				Global.tuboNum = turboNum;			//つるぼーの回数を戻す
@@ -1032,13 +1022,9 @@ public class RunRun : MonoBehaviour {
 
 				this.transform.position = ResponseObj.transform.position;
 				
-				float zero2 = 0;//どのみちrotationできないため
-				Quaternion _scopedLocal;
-				_scopedLocal = this.transform.rotation;
-				_scopedLocal.y = zero2;
-				Quaternion _scopedLocal_2;
-				_scopedLocal_2 = _scopedLocal;
-				this.transform.rotation = _scopedLocal_2;
+				Quaternion rotation = this.transform.rotation;
+				rotation.y = 0;//どのみちrotationできないため
+				this.transform.rotation = rotation;
 
 
 
@@ -1109,13 +1095,9 @@ public class RunRun : MonoBehaviour {
 
 			this.transform.position = Respon.transform.position;	//位置を調整
 
-			float zero2 = 0;//どのみちrotationできないため
-			Quaternion _scopedLocal;
-			_scopedLocal = this.transform.rotation;
-			_scopedLocal.y = zero2;
-			Quaternion _scopedLocal_2;
-			_scopedLocal_2 = _scopedLocal;
-			this.transform.rotation = _scopedLocal_2;
+			Quaternion rotation = this.transform.rotation;
+			rotation.y = 0;//どのみちrotationできないため
+			this.transform.rotation = rotation;
 
 
 
@@ -1605,22 +1587,14 @@ public class RunRun : MonoBehaviour {
 		// 100 units along z moves the marker -0.35.
 		mapChr.transform.localPosition = new Vector3(distance.z*-0.0035f , distance.x*0.0035f , 0);
 
-		float rotZ = Global.mapRotation;
-		Vector3 _scopedLocal;
-		_scopedLocal = mapChr.transform.root.eulerAngles;
-		_scopedLocal.z = rotZ;
-		Vector3 _scopedLocal_2;
-		_scopedLocal_2 = _scopedLocal;
-		mapChr.transform.root.eulerAngles = _scopedLocal_2;
+		Vector3 rootAngles = mapChr.transform.root.eulerAngles;
+		rootAngles.z = Global.mapRotation;
+		mapChr.transform.root.eulerAngles = rootAngles;
 
-		int rotZ2 = 0;
-		Vector3 _scopedLocal_3;
-		_scopedLocal_3 = mapChrHead.transform.eulerAngles;
-		_scopedLocal_3.z = rotZ2;
-		Vector3 _scopedLocal_4;
-		_scopedLocal_4 = _scopedLocal_3;
+		Vector3 headAngles = mapChrHead.transform.eulerAngles;
+		headAngles.z = 0;
 		// Resets the head marker's world z rotation after the root is rotated so it stays upright.
-		mapChrHead.transform.eulerAngles = _scopedLocal_4;
+		mapChrHead.transform.eulerAngles = headAngles;
 
 	}
 

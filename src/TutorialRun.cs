@@ -55,15 +55,10 @@ public class TutorialRun : MonoBehaviour
 		Global.isCamMove = true;
 		GUICamObj = GameObject.Find("GUICamera");
 		// arrowNum is still 0 here, so the counter reads "Arrow:0" until Reset sets it to 5.
-		object obj = GameObject.Find("GUICamera/timeRecord/timeNumber").GetComponent(typeof(TextMesh));
-		strTime = (TextMesh)obj;
-		TextMesh textMesh = strTime;
-		object arrowNum = this.arrowNum;
-		textMesh.text = "Arrow:" + arrowNum;
-		object obj2 = GameObject.FindObjectOfType(typeof(TutorialText_1));
-		MesScript = (TutorialText_1)obj2;
-		object obj3 = GameObject.FindObjectOfType(typeof(TutoArrowEvent));
-		ArrowScr = (TutoArrowEvent)obj3;
+		strTime = (TextMesh)GameObject.Find("GUICamera/timeRecord/timeNumber").GetComponent(typeof(TextMesh));
+		strTime.text = "Arrow:" + arrowNum;
+		MesScript = (TutorialText_1)GameObject.FindObjectOfType(typeof(TutorialText_1));
+		ArrowScr = (TutoArrowEvent)GameObject.FindObjectOfType(typeof(TutoArrowEvent));
 		MessageBox = GameObject.Find("tutorialMessage");
 		// The message box starts hidden and only appears once ShowTutorial runs after the loading
 		// screen.
@@ -94,8 +89,7 @@ public class TutorialRun : MonoBehaviour
 			{
 				// EventNumber is 0 to 4 here, because NumberIsDir is false for any other value, so
 				// GuagePosition needs at least five entries.
-				UnityEngine.Object obj = Instantiate(GuageCirclePref, GuagePosition[EventNumber].position, GuagePosition[EventNumber].rotation);
-				GuageObj = (GameObject)obj;
+				GuageObj = (GameObject)Instantiate(GuageCirclePref, GuagePosition[EventNumber].position, GuagePosition[EventNumber].rotation);
 			}
 		}
 	}
@@ -106,9 +100,7 @@ public class TutorialRun : MonoBehaviour
 		EventNumber = -1;
 		// Each round restarts with five arrows and no active target.
 		arrowNum = 5;
-		TextMesh textMesh = strTime;
-		int num = arrowNum;
-		textMesh.text = "Arrow:" + num;
+		strTime.text = "Arrow:" + arrowNum;
 		ArrowScr.HideArrow();
 	}
 
@@ -116,9 +108,7 @@ public class TutorialRun : MonoBehaviour
 	{
 		SendMessage("EffectSnd", 1);
 		arrowNum--;
-		TextMesh textMesh = strTime;
-		int num = arrowNum;
-		textMesh.text = "Arrow:" + num;
+		strTime.text = "Arrow:" + arrowNum;
 		// When the last arrow is used, the target is cleared before the third message so Update
 		// stops drawing the gauge.
 		if (arrowNum <= 0)
@@ -189,10 +179,8 @@ public class TutorialRun : MonoBehaviour
 
 	public virtual IEnumerator MassageCount()
 	{
-		Transform prefabs = null;
-		UnityEngine.Object obj = Instantiate(Resources.Load("message/countAnim", typeof(Transform)));
-		prefabs = (Transform)obj;
-		prefabs.animation.Play();
+		Transform countAnim = (Transform)Instantiate(Resources.Load("message/countAnim", typeof(Transform)));
+		countAnim.animation.Play();
 		// The time and UI panels pop in only once; UIOut resets the flag so a later countdown can
 		// show them again.
 		if (!onUIState)
@@ -203,7 +191,7 @@ public class TutorialRun : MonoBehaviour
 		}
 		// Play state starts only after the count animation has finished, so aiming input is
 		// ignored during the countdown.
-		yield return new WaitForSeconds(prefabs.animation.clip.length);
+		yield return new WaitForSeconds(countAnim.animation.clip.length);
 		currentPlay = TutorialLevel.play;
 		PlayEventshow();
 	}
@@ -283,9 +271,7 @@ public class TutorialRun : MonoBehaviour
 
 	public virtual IEnumerator LoadingStart()
 	{
-		Transform Loading = null;
-		UnityEngine.Object obj = Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
-		Loading = (Transform)obj;
+		Transform Loading = (Transform)Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
 		Loading.animation.Play("loadingLoop");
 		yield return new WaitForSeconds(2f);
 		Loading.animation.Play("loadingOut");
@@ -294,10 +280,9 @@ public class TutorialRun : MonoBehaviour
 
 	public virtual void LoadingLevel()
 	{
-		UnityEngine.Object obj = Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
-		Transform transform = (Transform)obj;
+		Transform loading = (Transform)Instantiate(Resources.Load("prefabs/loading", typeof(Transform)));
 		currentPlay = TutorialLevel.end;
-		transform.animation.PlayQueued("loadingLoop");
+		loading.animation.PlayQueued("loadingLoop");
 	}
 
 	public virtual void PlayAndPause()

@@ -20,8 +20,7 @@ public class landClearFlag : MonoBehaviour
 		stageInfoFlag = true;
 
 		int i;
-		i = new int();
-		string writeString = null;
+		string key = null;
 
 		// Land 200 reads seven tutorial keys at difficulty 0; other lands read five difficulties
 		// of a single stage.
@@ -29,8 +28,8 @@ public class landClearFlag : MonoBehaviour
 		{
 			for (i = 0; i < 7; i++)
 			{
-				writeString = "stage_" + landNum + "_" + 0 + "_" + i;
-				stageInfo[i] = PlayerPrefs.GetInt(writeString);
+				key = "stage_" + landNum + "_" + 0 + "_" + i;
+				stageInfo[i] = PlayerPrefs.GetInt(key);
 
 				if (stageInfo[i] < 2)
 					stageInfoFlag = false;
@@ -40,8 +39,8 @@ public class landClearFlag : MonoBehaviour
 		{
 			for (i = 0; i < 5; i++)
 			{
-				writeString = "stage_" + landNum + "_" + i + "_" + stageNum;
-				stageInfo[i] = PlayerPrefs.GetInt(writeString);
+				key = "stage_" + landNum + "_" + i + "_" + stageNum;
+				stageInfo[i] = PlayerPrefs.GetInt(key);
 
 				if (stageInfo[i] < 2)
 					stageInfoFlag = false;

@@ -19,15 +19,14 @@ public class linkFaceReplace : MonoBehaviour
 
         for (var i = 0; i < 5; i++)
         {
-            var writeString = "stage_" + Global.landNum + "_" + i + "_" + Global.stageNum;
-            stageInfo[i] = PlayerPrefs.GetInt(writeString);
+            var key = "stage_" + Global.landNum + "_" + i + "_" + Global.stageNum;
+            stageInfo[i] = PlayerPrefs.GetInt(key);
         }
     }
 
     public virtual void Start()
     {
         int i;
-        i = new int();
         LoadStageInfo();
 
         for (i = 1; i <= 5; i++)

@@ -20,15 +20,14 @@ public class linkFaceTitle7Replace : MonoBehaviour
 
         for (var i = 0; i < 7; i++)
         {
-            var writeString = "stage_" + landNum + "_" + 0 + "_" + i;
-            stageInfo[i] = PlayerPrefs.GetInt(writeString);
+            var key = "stage_" + landNum + "_" + 0 + "_" + i;
+            stageInfo[i] = PlayerPrefs.GetInt(key);
         }
     }
 
     public virtual void Start()
     {
         int i;
-        i = new int();
         LoadStageInfo();
 
         //activeCheck

@@ -26,24 +26,22 @@ public class linkFaceTitleReplace : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        int i = default(int);
         LoadStageInfo();
-        i = 1;
-        for (; i <= 5; i = checked(i + 1))
+        for (int i = 1; i <= 5; i = checked(i + 1))
         {
             steps = transform.Find("step0" + i);
             stepMesh = (MeshFilter)steps.GetComponent(typeof(MeshFilter));
             // The saved value indexes faceMesh directly, so faceMesh must have an entry for every
             // value that can be stored.
             stepMesh.mesh = faceMesh[stageInfo[checked(i - 1)]];
-            Btn_FaceStage btn_FaceStage = (Btn_FaceStage)
+            Btn_FaceStage faceButton = (Btn_FaceStage)
                 steps.GetComponent(typeof(Btn_FaceStage));
-            bool enabled = default(bool);
+            bool clickable = false;
             // A step is enabled only when its saved value is non-zero. A missing key (0) leaves it
             // disabled.
             if (stageInfo[checked(i - 1)] != 0)
-                enabled = true;
-            btn_FaceStage._SetVar(landNum, checked(i - 1), stageNum, enabled);
+                clickable = true;
+            faceButton._SetVar(landNum, checked(i - 1), stageNum, clickable);
         }
     }
 

@@ -29,35 +29,33 @@ public class nextBox : MonoBehaviour
 
     public virtual void islandDisplay()
     {
-        Transform transform = null;
+        Transform iconPrefab = null;
         // Prefab names are padded to two digits: stageNum 0..8 loads "landIconStage01".."09", and
         // 9 or more loads "landIconStage10" and up.
         if (Global.stageNum < 9)
-            transform = (Transform)
+            iconPrefab = (Transform)
                 Resources.Load(
                     "prefabs/landIcon/landIconStage0" + checked(Global.stageNum + 1),
                     typeof(Transform)
                 );
         else
-            transform = (Transform)
+            iconPrefab = (Transform)
                 Resources.Load(
                     "prefabs/landIcon/landIconStage" + checked(Global.stageNum + 1),
                     typeof(Transform)
                 );
-        Transform transform2 = (Transform)UnityEngine.Object.Instantiate(transform);
-        transform2.parent = this.transform.Find("landIconPoint");
-        transform2.transform.localPosition = new Vector3(0, 0, 0);
+        Transform icon = (Transform)UnityEngine.Object.Instantiate(iconPrefab);
+        icon.parent = this.transform.Find("landIconPoint");
+        icon.localPosition = new Vector3(0, 0, 0);
     }
 
     public virtual void stepDisplay()
     {
-        int num = default(int);
         MeshFilter meshFilter = null;
-        num = 0;
-        for (; num < 5; num = checked(num + 1))
+        for (int num = 0; num < 5; num = checked(num + 1))
         {
             meshFilter = (MeshFilter)
-                (object)stepList[num].transform.Find("step").GetComponent(typeof(MeshFilter));
+                stepList[num].transform.Find("step").GetComponent(typeof(MeshFilter));
             // The step just played shows its old rank first. replaceFace later swaps in the new
             // face.
             if (num == Global.levelNum)
@@ -84,20 +82,20 @@ public class nextBox : MonoBehaviour
 
     public virtual void nextPlayDisplay()
     {
-        Transform transform = (Transform)
+        Transform particlePrefab = (Transform)
             Resources.Load("particles/particleCollectStarGUI", typeof(Transform));
-        Transform transform2 = null;
-        base.audio.PlayOneShot(audioClip[0]);
+        Transform particle = null;
+        audio.PlayOneShot(audioClip[0]);
         MeshFilter meshFilter = null;
         stepList[nextPlayStage].animation.Play("stepIconPop");
         meshFilter = (MeshFilter)
-            (object)stepList[nextPlayStage].transform
+            stepList[nextPlayStage].transform
                 .Find("step")
                 .GetComponent(typeof(MeshFilter));
         meshFilter.mesh = this.rankFace[stageInfo[nextPlayStage]];
-        transform2 = (Transform)UnityEngine.Object.Instantiate(transform);
-        transform2.parent = stepList[nextPlayStage];
-        transform2.transform.localPosition = new Vector3(0, 0, 0);
+        particle = (Transform)UnityEngine.Object.Instantiate(particlePrefab);
+        particle.parent = stepList[nextPlayStage];
+        particle.transform.localPosition = new Vector3(0, 0, 0);
         nextPlayFlag = false;
     }
 
@@ -112,9 +110,9 @@ public class nextBox : MonoBehaviour
         // only if the saved value rose above the old one.
         if (oldRank <= 1)
         {
-            base.audio.PlayOneShot(audioClip[0]);
+            audio.PlayOneShot(audioClip[0]);
             stepList[Global.levelNum].animation.Play("stepIconPop");
-            mf = (MeshFilter)(object)
+            mf = (MeshFilter)
                 stepList[Global.levelNum].transform
                     .Find("step")
                     .GetComponent(typeof(MeshFilter));
@@ -125,10 +123,10 @@ public class nextBox : MonoBehaviour
         }
         else if (stageInfo[Global.levelNum] > oldRank)
         {
-            base.audio.PlayOneShot(audioClip[0]);
+            audio.PlayOneShot(audioClip[0]);
             stepList[Global.levelNum].animation.Play("stepIconChange");
             mf = (MeshFilter)
-                (object)stepList[Global.levelNum].transform
+                stepList[Global.levelNum].transform
                     .Find("step")
                     .GetComponent(typeof(MeshFilter));
             // Waits 0.2 s into the "stepIconChange" animation before the mesh swap.
@@ -139,10 +137,10 @@ public class nextBox : MonoBehaviour
             particle.transform.localPosition = new Vector3(0, 0, 0);
         }
         // The green circle marks the played step whether or not the face changed.
-        Transform transform = (Transform)
+        Transform circlePrefab = (Transform)
             Resources.Load("prefabs/greenCircle", typeof(Transform));
         greenCircle = (Transform)UnityEngine.Object.Instantiate(
-            transform,
+            circlePrefab,
             stepList[Global.levelNum].position,
             Quaternion.identity
         );

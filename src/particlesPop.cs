@@ -13,7 +13,7 @@ public class particlesPop : MonoBehaviour
     {
         if (no < particleOBJ.Length)
         {
-            base.audio.PlayOneShot(base.audio.clip);
+            audio.PlayOneShot(audio.clip);
             Transform transform = (Transform)
                 UnityEngine.Object.Instantiate(
                     particleOBJ[no],

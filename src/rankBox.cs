@@ -49,9 +49,9 @@ public class rankBox : MonoBehaviour
         limitTimLoad();
         int i = default(int);
         TextMesh textMesh = null;
-        int num = default(int);
-        int num2 = default(int);
-        string text = null;
+        int seconds = default(int);
+        int hundredths = default(int);
+        string timeText = null;
         MeshFilter meshFilter = null;
         i = 0;
         while (i < 6)
@@ -60,18 +60,18 @@ public class rankBox : MonoBehaviour
             {
                 // Times are stored in hundredths: 1234 shows as "12.34 sec", 1205 shows as "12.05
                 // sec" because of the added leading zero.
-                num = numRank[i] / 100;
-                num2 = numRank[i] % 100;
-                if (num2 > 9)
-                    text = num + "." + num2 + " sec";
+                seconds = numRank[i] / 100;
+                hundredths = numRank[i] % 100;
+                if (hundredths > 9)
+                    timeText = seconds + "." + hundredths + " sec";
                 else
-                    text = num + ".0" + num2 + " sec";
+                    timeText = seconds + ".0" + hundredths + " sec";
             }
             else
-                text = " -  -      -  - ";
+                timeText = " -  -      -  - ";
             textMesh = (TextMesh)
                 rankNum[i].GetComponent(typeof(TextMesh));
-            textMesh.text = text;
+            textMesh.text = timeText;
             meshFilter = (MeshFilter)
                 rankfaceObj[i].GetComponent(typeof(MeshFilter));
             // These checks run in order from worst to best, so the last one that passes sets the
@@ -93,13 +93,13 @@ public class rankBox : MonoBehaviour
         // values are 1..9.
         if (rankNo > 0)
         {
-            Transform transform = this.transform.Find("shadePoint0" + rankNo);
+            Transform shadePoint = this.transform.Find("shadePoint0" + rankNo);
             greenBar = (Transform)
                 Resources.Load("prefabs/greenShadeBar", typeof(Transform));
-            Transform transform2 = (Transform)UnityEngine.Object.Instantiate(greenBar);
-            base.audio.PlayOneShot(audioClip[0]);
-            transform2.parent = transform;
-            transform2.transform.localPosition = new Vector3(0, 0, 0);
+            Transform greenBarClone = (Transform)UnityEngine.Object.Instantiate(greenBar);
+            audio.PlayOneShot(audioClip[0]);
+            greenBarClone.parent = shadePoint;
+            greenBarClone.localPosition = new Vector3(0, 0, 0);
         }
     }
 
