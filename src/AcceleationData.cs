@@ -56,10 +56,10 @@ public class AcceleationData : MonoBehaviour {
 					else if(dir.x == 0 && dir.y < 0) deg = 90;
 					else if(dir.y == 0 && dir.x > 0) deg = 180;
 					else if(dir.y == 0 && dir.x < 0) deg = 0;
-					else if(dir.x < 0 && dir.y < 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = rad*  57.29578f;}
-					else if(dir.x > 0 && dir.y < 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 180-rad*  57.29578f;}
-					else if(dir.x > 0 && dir.y > 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 180+rad*  57.29578f;}
-					else if(dir.x < 0 && dir.y > 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 360-rad*  57.29578f;}
+					else if(dir.x < 0 && dir.y < 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = rad * Mathf.Rad2Deg;}
+					else if(dir.x > 0 && dir.y < 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 180-rad * Mathf.Rad2Deg;}
+					else if(dir.x > 0 && dir.y > 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 180+rad * Mathf.Rad2Deg;}
+					else if(dir.x < 0 && dir.y > 0){rad = Mathf.Atan(Mathf.Abs(dir.y/dir.x)); deg = 360-rad * Mathf.Rad2Deg;}
 					
 					if(Global.controlMethod == 1) a = -1;
 					else a = 1;
@@ -73,10 +73,10 @@ public class AcceleationData : MonoBehaviour {
 					else if(dir.x > 0 && dir.z == 0) deg = 90;
 					else if(dir.x < 0 && dir.z == 0) deg = 270;
 					else if(dir.x == 0 && dir.z > 0) deg = 180;
-					else if(dir.x > 0 && dir.z < 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = rad*  57.29578f;}
-					else if(dir.x < 0 && dir.z < 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 360-rad*  57.29578f;}
-					else if(dir.x > 0 && dir.z > 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 180-rad*  57.29578f;}
-					else if(dir.x < 0 && dir.z > 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 180+rad*  57.29578f;}
+					else if(dir.x > 0 && dir.z < 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = rad * Mathf.Rad2Deg;}
+					else if(dir.x < 0 && dir.z < 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 360-rad * Mathf.Rad2Deg;}
+					else if(dir.x > 0 && dir.z > 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 180-rad * Mathf.Rad2Deg;}
+					else if(dir.x < 0 && dir.z > 0){rad = Mathf.Atan(Mathf.Abs(dir.x/dir.z)); deg = 180+rad * Mathf.Rad2Deg;}
 					
 					float z = Mathf.Abs(dir.y);
 					// Adds a fixed offset when the device is held nearly flat.

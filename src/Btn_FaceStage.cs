@@ -27,7 +27,7 @@ public class Btn_FaceStage : MonoBehaviour {
             Global.levelNum = level;
             Global.stageNum = stage;
             // Scene index is land*10 + stage + 1; land 2, stage 3 loads scene 24.
-            int stageNum = checked(Global.landNum * 10 + Global.stageNum + 1);
+            int sceneIndex = checked(Global.landNum * 10 + Global.stageNum + 1);
             popParticle();
             UI_Main UIScr = (UI_Main) FindObjectOfType(typeof(UI_Main));
             // Half a second for the particle, then the loading screen, then another half second
@@ -35,7 +35,7 @@ public class Btn_FaceStage : MonoBehaviour {
             yield return new WaitForSeconds(0.5f);
             UIScr.LoadingLevel();
             yield return new WaitForSeconds(0.5f);
-            Application.LoadLevel(stageNum);
+            Application.LoadLevel(sceneIndex);
         }
     }
     /// <summary>

@@ -26,7 +26,7 @@ public class Btn_LandStage : MonoBehaviour
             Global.landNum = land; Global.levelNum = level; Global.stageNum = stage;
             // Scene index = land × 10 + stage + 1; for example, land 1 stage 2 gives scene 13.
             // Level is not used.
-            int stageNum = Global.landNum * 10 + Global.stageNum + 1;
+            int sceneIndex = Global.landNum * 10 + Global.stageNum + 1;
             GameObject tmpObj = Resources.Load( "particles/particleCollectStarGUI" ) as GameObject;
             Instantiate( tmpObj, transform.position + new Vector3( 0, 0, -0.1f ), transform.rotation );
             UI_Main UIScr = (UI_Main)FindObjectOfType(typeof(UI_Main));
@@ -35,7 +35,7 @@ public class Btn_LandStage : MonoBehaviour
             yield return new WaitForSeconds (0.5f);
             UIScr.LoadingLevel();
             yield return new WaitForSeconds (0.5f);
-            Application.LoadLevel(stageNum);
+            Application.LoadLevel(sceneIndex);
         }
         else if(isClear) {
             RockState RockScr = (RockState)RockObj.GetComponent(typeof(RockState));

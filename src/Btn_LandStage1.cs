@@ -29,8 +29,8 @@ public class Btn_LandStage1 : MonoBehaviour
             yield return new WaitForSeconds (0.5f);
             // Same scene index formula as the regular stages; tutorial land 200 gives 2000 + stage
             // + 1.
-            int stageNum = Global.landNum * 10 + Global.stageNum + 1;
-            Application.LoadLevel(stageNum);
+            int sceneIndex = Global.landNum * 10 + Global.stageNum + 1;
+            Application.LoadLevel(sceneIndex);
         }
         else {
             Instantiate((Transform)Resources.Load("message/Msg_Previous", typeof(Transform)));

@@ -27,8 +27,8 @@ public class Btn_ResultNext : MonoBehaviour
 						Application.LoadLevel (0);
 				} else {
 						// Scene index is 1 + land*10 + stage; for land 1, stage 2 that is 13.
-						int stageNum = (1 + (Global.landNum * 10) + (Global.stageNum));
-						Application.LoadLevel (stageNum);
+						int sceneIndex = (1 + (Global.landNum * 10) + (Global.stageNum));
+						Application.LoadLevel (sceneIndex);
 				}
 		}
 		

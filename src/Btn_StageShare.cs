@@ -16,8 +16,8 @@ public class Btn_StageShare : MonoBehaviour
 				UIScript.LoadingLevel ();
 				yield return new WaitForSeconds (0.3f);
 				// Scene index is land*10 + num + 1; for land 1, num 2 that is 13.
-				int stageNum = (Global.landNum * 10) + (num + 1);
-				Application.LoadLevel (stageNum);
+				int sceneIndex = (Global.landNum * 10) + (num + 1);
+				Application.LoadLevel (sceneIndex);
 		}
 		
 		public virtual void Main ()

@@ -13,8 +13,8 @@ public class Btn_Title : MonoBehaviour
     public virtual void popParticle()
     {
 		// The particle spawns at the button's own position, with no z offset.
-		UnityEngine.Object @object = Resources.Load("particles/particleCollectStarGUI");
-		UnityEngine.Object.Instantiate(@object, transform.position, transform.rotation);
+		UnityEngine.Object particle = Resources.Load("particles/particleCollectStarGUI");
+		UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation);
     }
 
     public virtual void Start()

@@ -165,7 +165,7 @@ public class GUI_Title : MonoBehaviour
 				
 				else if( currentScene == SceneLevel.select)
 				{
-					int testVar = 0;
+					int stageIndex = 0;
 					
 					
 					tumpPos.x          =  Global.screenWidth/Screen.width * Input.GetTouch(i).position.x;
@@ -199,13 +199,13 @@ public class GUI_Title : MonoBehaviour
 						
 						// Top row holds stages 0-4 of the page and bottom row 5-9, so this cell is
 						// index page*10+0; the scene loaded is index+1.
-						testVar = boxPage*10+0;
+						stageIndex = boxPage*10+0;
 						
 						// Only stages with a nonzero saved clear value can be entered.
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
 							audio.Play();
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							// Switching to loading stops further touch handling and shows the
 							// loading screen while the level loads.
 							currentScene		= SceneLevel.loading;
@@ -216,11 +216,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=307) && !(tumpPos.y>=467) )
 					{
 						
-						testVar = boxPage*10+5;
+						stageIndex = boxPage*10+5;
 
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene			= SceneLevel.loading;
 							audio.Play();
 						}
@@ -229,11 +229,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=138) && !(tumpPos.y>=298) )
 					{
 						
-						testVar = boxPage*10+1;
+						stageIndex = boxPage*10+1;
 						
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();
 						}
@@ -242,11 +242,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=307) && !(tumpPos.y>=467) )
 					{
 						
-						testVar = boxPage*10+6;
+						stageIndex = boxPage*10+6;
 
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();
 						}
@@ -255,11 +255,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=138) && !(tumpPos.y>=298) )
 					{
 						
-						testVar = boxPage*10+2;
+						stageIndex = boxPage*10+2;
 						
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();
 						}
@@ -268,11 +268,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=307) && !(tumpPos.y>=467) )
 					{
 						
-						testVar = boxPage*10+7;
+						stageIndex = boxPage*10+7;
 
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();
 						}	
@@ -281,11 +281,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=138) && !(tumpPos.y>=298) )
 					{
 						
-						testVar = boxPage*10+3;
+						stageIndex = boxPage*10+3;
 						
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();	
 						}	
@@ -294,11 +294,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=307) && !(tumpPos.y>=467) )
 					{
 						
-						testVar = boxPage*10+8;
+						stageIndex = boxPage*10+8;
 
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();		
 						}
@@ -307,11 +307,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=138) && !(tumpPos.y>=298) )
 					{
 						
-						testVar = boxPage*10+4;
+						stageIndex = boxPage*10+4;
 						
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();	
 						}	
@@ -320,11 +320,11 @@ public class GUI_Title : MonoBehaviour
 					  && !(tumpPos.y<=307) && !(tumpPos.y>=467) )
 					{
 						
-						testVar = boxPage*10+9;
+						stageIndex = boxPage*10+9;
 
-						if( stageClearNum[testVar] > 0 )
+						if( stageClearNum[stageIndex] > 0 )
 						{
-							Application.LoadLevel(testVar+1);
+							Application.LoadLevel(stageIndex+1);
 							currentScene		= SceneLevel.loading;
 							audio.Play();	
 						}
@@ -618,15 +618,15 @@ public class GUI_Title : MonoBehaviour
 		{
 		for (int j=0; j<5; j++)
 		{
-			int testVar				= j+10*i;
-			int testVar2			= j+5*i;
+			int stageIndex				= j+10*i;
+			int column			= j+5*i;
 			
-			int testVar3			= moveBox+testVar2*192;
+			int cellX			= moveBox+column*192;
 			
 			// The clear value picks the stage texture, so it must stay within the SelectStage
 			// array's bounds.
-			GUI.DrawTexture(new Rect(testVar3,118,198,200),SelectStage[stageClearNum[testVar]]);
-			GUI.DrawTexture(new Rect(testVar3,307,198,200),SelectStage[stageClearNum[testVar+5]]);
+			GUI.DrawTexture(new Rect(cellX,118,198,200),SelectStage[stageClearNum[stageIndex]]);
+			GUI.DrawTexture(new Rect(cellX,307,198,200),SelectStage[stageClearNum[stageIndex+5]]);
 			
 		}
 		}
@@ -638,13 +638,13 @@ public class GUI_Title : MonoBehaviour
 		for (int j=0; j<5; j++)
 		{
 			// Labels are 1-based stage numbers, one more than the array index used for the cell.
-			int testVar				= j+10*i+1;
-			int testVar2			= j+5*i;
+			int stageNumber				= j+10*i+1;
+			int column			= j+5*i;
 			
-			int testVar3			= moveBox+testVar2*192+20;
+			int labelX			= moveBox+column*192+20;
 			
-			GUI.Label(new Rect(testVar3,138,137,116),""+testVar,StageNumStlye);
-			GUI.Label(new Rect(testVar3,327,137,116),""+(testVar+5),StageNumStlye);
+			GUI.Label(new Rect(labelX,138,137,116),""+stageNumber,StageNumStlye);
+			GUI.Label(new Rect(labelX,327,137,116),""+(stageNumber+5),StageNumStlye);
 			
 		}
 		}

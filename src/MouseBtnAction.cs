@@ -12,7 +12,7 @@ public class MouseBtnAction : MonoBehaviour
 
   private Collider BtnObj = null;
 
-  private bool mouseMoveOut = false;
+  private bool pressOnButton = false;
 
   public virtual void Start()
   {
@@ -25,18 +25,18 @@ public class MouseBtnAction : MonoBehaviour
       return;
     }
     if (current.type == EventType.MouseDown) {
-      // mouseMoveOut is true while a tracked press is still on its button.
-      this.mouseMoveOut = this.TouchEvent();
+      // pressOnButton is true while a tracked press is still on its button.
+      this.pressOnButton = this.TouchEvent();
     } else if (current.type != EventType.MouseDrag) {
       if (current.type == EventType.MouseUp) {
-        if (this.mouseMoveOut) {
+        if (this.pressOnButton) {
           this.BtnExecution();
         }
-        this.mouseMoveOut = false;
+        this.pressOnButton = false;
       }
-    } else if (this.mouseMoveOut) {
+    } else if (this.pressOnButton) {
       // Once the pointer leaves the button, tracking stops for the rest of that press.
-      this.mouseMoveOut = this.DragEvent();
+      this.pressOnButton = this.DragEvent();
     }
   }
 

@@ -13,7 +13,7 @@ public class MouseBtnTitleAction : MonoBehaviour
 
   private UI_Main UIScript = null;
 
-  private bool mouseMoveOut = false;
+  private bool pressOnButton = false;
 
   private bool landDrag = false;
 
@@ -56,9 +56,9 @@ public class MouseBtnTitleAction : MonoBehaviour
       }
     } else if (this.UIScript._CompareLevel(LevelName.run)) {
       if (current.type == EventType.MouseDown) {
-        // Once mouseMoveOut is set, a further press keeps the current button.
-        if (!this.mouseMoveOut) {
-          this.mouseMoveOut = this.TouchEvent();
+        // Once pressOnButton is set, a further press keeps the current button.
+        if (!this.pressOnButton) {
+          this.pressOnButton = this.TouchEvent();
         }
         // Every press in run also grabs the panel, so a tap on a button can still scroll it.
         this.LandStart();
@@ -66,10 +66,10 @@ public class MouseBtnTitleAction : MonoBehaviour
         if (current.type != EventType.MouseUp) {
           return;
         }
-        if (this.mouseMoveOut) {
+        if (this.pressOnButton) {
           this.BtnExecution();
         }
-        this.mouseMoveOut = false;
+        this.pressOnButton = false;
         // Ends the grab so the next press re-reads the anchor and pointer positions.
         this.landDrag = false;
       } else if (this.landDrag) {
@@ -77,14 +77,14 @@ public class MouseBtnTitleAction : MonoBehaviour
       }
     } else if (!this.UIScript._CompareLevel(LevelName.loading)) {
       if (current.type == EventType.MouseDown) {
-        this.mouseMoveOut = this.TouchEvent();
+        this.pressOnButton = this.TouchEvent();
       } else if (current.type != EventType.MouseDrag) {
         if (current.type != EventType.MouseUp) {
           return;
         }
-        if (this.mouseMoveOut) {
+        if (this.pressOnButton) {
           this.BtnExecution();
-          this.mouseMoveOut = false;
+          this.pressOnButton = false;
         } else {
           // Only one action fires per release: the button first, then the slider, then the help
           // panel.
@@ -105,8 +105,8 @@ public class MouseBtnTitleAction : MonoBehaviour
           if (this.helpDrag) {
             this.HelpDrag();
           } else {
-            if (this.mouseMoveOut) {
-              this.mouseMoveOut = this.DragEvent();
+            if (this.pressOnButton) {
+              this.pressOnButton = this.DragEvent();
             }
           }
         }
@@ -162,21 +162,21 @@ public class MouseBtnTitleAction : MonoBehaviour
     if (!this.landDrag) {
       Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
       this.landDrag = true;
-      GameObject gameObject = null;
-      // seletLandNum must be 0, 1 or 2; any other value leaves gameObject null and the next line
+      GameObject anchor = null;
+      // seletLandNum must be 0, 1 or 2; any other value leaves anchor null and the next line
       // throws.
       if (Global.seletLandNum == 1) {
-        gameObject = GameObject.Find("stageAnchor");
+        anchor = GameObject.Find("stageAnchor");
       } else {
         if (Global.seletLandNum == 0) {
-          gameObject = GameObject.Find("tutorialAnchor");
+          anchor = GameObject.Find("tutorialAnchor");
         } else {
           if (Global.seletLandNum == 2) {
-            gameObject = GameObject.Find("marathonAnchor");
+            anchor = GameObject.Find("marathonAnchor");
           }
         }
       }
-      this.ObjXpos = gameObject.transform.position.x;
+      this.ObjXpos = anchor.transform.position.x;
       // The pointer's x is sampled 1 unit along the ray; LandDrag and MoveStageAccel use the same
       // depth.
       this.startXpos = ray.GetPoint(1.0f).x;
@@ -189,58 +189,58 @@ public class MouseBtnTitleAction : MonoBehaviour
   public virtual void LandDrag()
   {
     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-    GameObject gameObject = null;
-    float num = ray.GetPoint(1.0f).x;
+    GameObject anchor = null;
+    float pointerX = ray.GetPoint(1.0f).x;
     // Target x is the anchor's start x plus the pointer's total travel, so the panel follows the
     // finger.
-    float num2 = this.startXpos - num;
-    float num3 = this.ObjXpos - num2;
+    float pointerTravel = this.startXpos - pointerX;
+    float targetX = this.ObjXpos - pointerTravel;
     // Moves under 0.01 count as a tap, so the button press stays live.
-    if (!(Mathf.Abs(num2) <= 0.01f)) {
+    if (!(Mathf.Abs(pointerTravel) <= 0.01f)) {
       if (Global.seletLandNum == 1) {
-        gameObject = GameObject.Find("stageAnchor");
-        Vector3 position = gameObject.transform.position;
+        anchor = GameObject.Find("stageAnchor");
+        Vector3 position = anchor.transform.position;
         // Closes 20% of the gap each event, which smooths the follow.
-        position.x = Mathf.Lerp(gameObject.transform.position.x, num3, 0.2f);
-        gameObject.transform.position = position;
+        position.x = Mathf.Lerp(anchor.transform.position.x, targetX, 0.2f);
+        anchor.transform.position = position;
         // The stage anchor is clamped to 96.85..99.77889 and the tutorial anchor to
         // 99.5..99.77889. The marathon anchor is never moved here.
-        if (!(gameObject.transform.position.x <= 99.77889f)) {
-          Vector3 vector = gameObject.transform.position;
+        if (!(anchor.transform.position.x <= 99.77889f)) {
+          Vector3 vector = anchor.transform.position;
           vector.x = 99.77889f;
-          gameObject.transform.position = vector;
+          anchor.transform.position = vector;
         } else {
-          if (!(gameObject.transform.position.x >= 96.85f)) {
-            Vector3 vector2 = gameObject.transform.position;
+          if (!(anchor.transform.position.x >= 96.85f)) {
+            Vector3 vector2 = anchor.transform.position;
             vector2.x = 96.85f;
-            gameObject.transform.position = vector2;
+            anchor.transform.position = vector2;
           }
         }
       } else {
         if (Global.seletLandNum == 0) {
-          gameObject = GameObject.Find("tutorialAnchor");
-          Vector3 position2 = gameObject.transform.position;
-          position2.x = Mathf.Lerp(gameObject.transform.position.x, num3, 0.2f);
-          gameObject.transform.position = position2;
-          if (!(gameObject.transform.position.x <= 99.77889f)) {
-            Vector3 vector3 = gameObject.transform.position;
+          anchor = GameObject.Find("tutorialAnchor");
+          Vector3 position2 = anchor.transform.position;
+          position2.x = Mathf.Lerp(anchor.transform.position.x, targetX, 0.2f);
+          anchor.transform.position = position2;
+          if (!(anchor.transform.position.x <= 99.77889f)) {
+            Vector3 vector3 = anchor.transform.position;
             vector3.x = 99.77889f;
-            gameObject.transform.position = vector3;
+            anchor.transform.position = vector3;
           } else {
-            if (!(gameObject.transform.position.x >= 99.5f)) {
-              Vector3 vector4 = gameObject.transform.position;
+            if (!(anchor.transform.position.x >= 99.5f)) {
+              Vector3 vector4 = anchor.transform.position;
               vector4.x = 99.5f;
-              gameObject.transform.position = vector4;
+              anchor.transform.position = vector4;
             }
           }
         }
       }
       // The last per-event pointer delta becomes the fling speed used by MoveLand.
-      this.accel = this.MoveStageAccel(num);
+      this.accel = this.MoveStageAccel(pointerX);
       // A real drag cancels the pending button press.
-      this.mouseMoveOut = false;
-    } else if (this.mouseMoveOut) {
-      this.mouseMoveOut = this.DragEvent();
+      this.pressOnButton = false;
+    } else if (this.pressOnButton) {
+      this.pressOnButton = this.DragEvent();
     }
   }
 
@@ -257,38 +257,38 @@ public class MouseBtnTitleAction : MonoBehaviour
   /// </summary>
   public virtual void MoveLand()
   {
-    GameObject gameObject = null;
+    GameObject anchor = null;
     if (Global.seletLandNum == 1) {
-      gameObject = GameObject.Find("stageAnchor");
-      Vector3 position = gameObject.transform.position;
-      position.x = gameObject.transform.position.x + this.accel;
-      gameObject.transform.position = position;
-      if (!(gameObject.transform.position.x <= 99.77889f)) {
-        Vector3 vector = gameObject.transform.position;
+      anchor = GameObject.Find("stageAnchor");
+      Vector3 position = anchor.transform.position;
+      position.x = anchor.transform.position.x + this.accel;
+      anchor.transform.position = position;
+      if (!(anchor.transform.position.x <= 99.77889f)) {
+        Vector3 vector = anchor.transform.position;
         vector.x = 99.77889f;
-        gameObject.transform.position = vector;
+        anchor.transform.position = vector;
       } else {
-        if (!(gameObject.transform.position.x >= 96.85f)) {
-          Vector3 vector2 = gameObject.transform.position;
+        if (!(anchor.transform.position.x >= 96.85f)) {
+          Vector3 vector2 = anchor.transform.position;
           vector2.x = 96.85f;
-          gameObject.transform.position = vector2;
+          anchor.transform.position = vector2;
         }
       }
     } else {
       if (Global.seletLandNum == 0) {
-        gameObject = GameObject.Find("tutorialAnchor");
-        Vector3 position2 = gameObject.transform.position;
-        position2.x = gameObject.transform.position.x + this.accel;
-        gameObject.transform.position = position2;
-        if (!(gameObject.transform.position.x <= 99.77889f)) {
-          Vector3 vector3 = gameObject.transform.position;
+        anchor = GameObject.Find("tutorialAnchor");
+        Vector3 position2 = anchor.transform.position;
+        position2.x = anchor.transform.position.x + this.accel;
+        anchor.transform.position = position2;
+        if (!(anchor.transform.position.x <= 99.77889f)) {
+          Vector3 vector3 = anchor.transform.position;
           vector3.x = 99.77889f;
-          gameObject.transform.position = vector3;
+          anchor.transform.position = vector3;
         } else {
-          if (!(gameObject.transform.position.x >= 99.5f)) {
-            Vector3 vector4 = gameObject.transform.position;
+          if (!(anchor.transform.position.x >= 99.5f)) {
+            Vector3 vector4 = anchor.transform.position;
             vector4.x = 99.5f;
-            gameObject.transform.position = vector4;
+            anchor.transform.position = vector4;
           }
         }
       }
@@ -338,8 +338,8 @@ public class MouseBtnTitleAction : MonoBehaviour
   public virtual void HelpDrag()
   {
     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-    float num = this.startXpos - ray.GetPoint(this.distanceObj).x;
-    float x = this.BtnObj.transform.position.x - num;
+    float pointerDelta = this.startXpos - ray.GetPoint(this.distanceObj).x;
+    float x = this.BtnObj.transform.position.x - pointerDelta;
     Vector3 vector = this.BtnObj.transform.position;
     vector.x = x;
     this.BtnObj.transform.position = vector;

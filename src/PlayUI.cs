@@ -14,7 +14,7 @@ public class PlayUI : MonoBehaviour
     private Vector2 touchPosition;
 
     /// <summary>
-    /// Always -1 here; touch tracking goes through dragOn and mouseMoveOut instead.
+    /// Always -1 here; touch tracking goes through dragOn and pressOnButton instead.
     /// </summary>
     private int dragID = -1;
     private bool dragOn;
@@ -24,7 +24,7 @@ public class PlayUI : MonoBehaviour
     /// True while a press has landed on a button and has not been released or dragged off it. While
     /// set, the same press can never also start a swipe.
     /// </summary>
-    private bool mouseMoveOut;
+    private bool pressOnButton;
 
     public virtual void Start()
     {
@@ -44,17 +44,17 @@ public class PlayUI : MonoBehaviour
                 // When time is fixed, presses can still hit buttons but never start a swipe.
                 if (!this.RunScript._GetFiexedTime())
                 {
-                    if (!this.mouseMoveOut)
+                    if (!this.pressOnButton)
                     {
                         {
                             // TouchEvent also fires bubble taps on the main camera, so this call
                             // has effects even when it returns false.
-                            this.mouseMoveOut = this.TouchEvent();
+                            this.pressOnButton = this.TouchEvent();
                         }
                     }
                     // Only a press that missed every button starts a swipe, so one press can never
                     // be both.
-                    if (!this.mouseMoveOut)
+                    if (!this.pressOnButton)
                     {
                         {
                             this.dragOn = true;
@@ -64,10 +64,10 @@ public class PlayUI : MonoBehaviour
                 }
                 else
                 {
-                    if (!this.mouseMoveOut)
+                    if (!this.pressOnButton)
                     {
                         {
-                            this.mouseMoveOut = this.TouchEvent();
+                            this.pressOnButton = this.TouchEvent();
                         }
                     }
                 }
@@ -83,10 +83,10 @@ public class PlayUI : MonoBehaviour
                     }
                     else
                     {
-                        if (this.mouseMoveOut)
+                        if (this.pressOnButton)
                         {
                             {
-                                this.mouseMoveOut = this.DragEvent();
+                                this.pressOnButton = this.DragEvent();
                             }
                         }
                     }
@@ -101,11 +101,10 @@ public class PlayUI : MonoBehaviour
                             {
                                 dragOn = false;
                                 Vector2 nowPosition = e.mousePosition;
-                                Vector2 val2 = nowPosition;
                                 // Squared distance, so no square root is needed. The 30000
                                 // threshold is about 173 pixels: a 100 by 150 swipe gives 10000 +
                                 // 22500 = 32500, which counts.
-                                float dragDistance = Mathf.Pow(val2.x - this.touchPosition.x, 2) + Mathf.Pow(val2.y - this.touchPosition.y, 2);
+                                float dragDistance = Mathf.Pow(nowPosition.x - this.touchPosition.x, 2) + Mathf.Pow(nowPosition.y - this.touchPosition.y, 2);
                                 float fingerDistance = 30000;
                                 // Releases within the threshold are treated as taps, so they do
                                 // nothing here.
@@ -119,24 +118,24 @@ public class PlayUI : MonoBehaviour
                             }
                             else
                             {
-                                if (this.mouseMoveOut)
+                                if (this.pressOnButton)
                                 {
                                     {
                                         this.BtnExecution();
                                         // Cleared after execution so the next press is tested for
                                         // buttons again.
-                                        this.mouseMoveOut = false;
+                                        this.pressOnButton = false;
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            if (this.mouseMoveOut)
+                            if (this.pressOnButton)
                             {
                                 {
                                     this.BtnExecution();
-                                    this.mouseMoveOut = false;
+                                    this.pressOnButton = false;
                                 }
                             }
                         }
@@ -152,10 +151,10 @@ public class PlayUI : MonoBehaviour
             {
                 if (e.type == EventType.MouseDown)
                 {
-                    if (!this.mouseMoveOut)
+                    if (!this.pressOnButton)
                     {
                         {
-                            this.mouseMoveOut = this.TouchEvent();
+                            this.pressOnButton = this.TouchEvent();
                         }
                     }
                 }
@@ -163,10 +162,10 @@ public class PlayUI : MonoBehaviour
                 {
                     if (e.type == EventType.MouseDrag)
                     {
-                        if (this.mouseMoveOut)
+                        if (this.pressOnButton)
                         {
                             {
-                                this.mouseMoveOut = this.DragEvent();
+                                this.pressOnButton = this.DragEvent();
                             }
                         }
                     }
@@ -174,11 +173,11 @@ public class PlayUI : MonoBehaviour
                     {
                         if (e.type == EventType.MouseUp)
                         {
-                            if (this.mouseMoveOut)
+                            if (this.pressOnButton)
                             {
                                 {
                                     this.BtnExecution();
-                                    this.mouseMoveOut = false;
+                                    this.pressOnButton = false;
                                 }
                             }
                         }
@@ -191,14 +190,14 @@ public class PlayUI : MonoBehaviour
                 {
                     if (e.type == EventType.MouseDown)
                     {
-                        if (!this.mouseMoveOut)
+                        if (!this.pressOnButton)
                         {
                             {
-                                this.mouseMoveOut = this.TouchEvent();
+                                this.pressOnButton = this.TouchEvent();
                             }
                         }
                         // Here a press anywhere off a button moves on to the result menu.
-                        if (!this.mouseMoveOut)
+                        if (!this.pressOnButton)
                         {
                             {
                                 this.SendMessage("MessageResultMenu");
@@ -209,10 +208,10 @@ public class PlayUI : MonoBehaviour
                     {
                         if (e.type == EventType.MouseDrag)
                         {
-                            if (this.mouseMoveOut)
+                            if (this.pressOnButton)
                             {
                                 {
-                                    this.mouseMoveOut = this.DragEvent();
+                                    this.pressOnButton = this.DragEvent();
                                 }
                             }
                         }
@@ -220,11 +219,11 @@ public class PlayUI : MonoBehaviour
                         {
                             if (e.type == EventType.MouseUp)
                             {
-                                if (this.mouseMoveOut)
+                                if (this.pressOnButton)
                                 {
                                     {
                                         this.BtnExecution();
-                                        this.mouseMoveOut = false;
+                                        this.pressOnButton = false;
                                     }
                                 }
                             }
@@ -332,8 +331,8 @@ public class PlayUI : MonoBehaviour
             // Leaving a button resets its pressed look. Only the "BtnOver" type is reset here.
             if (BtnObj.tag == "BtnOver")
             {
-                ButtonOver tmp = (ButtonOver)BtnObj.GetComponent("ButtonOver");
-                tmp.BasicImg();
+                ButtonOver buttonScript = (ButtonOver)BtnObj.GetComponent("ButtonOver");
+                buttonScript.BasicImg();
             }
             return false;
         }

@@ -10,7 +10,7 @@ public class TutoTouch : MonoBehaviour {
 	bool dragOn;
 	int sceneCnt;
 
-	bool mouseMoveOut;
+	bool pressOnButton;
 
 	public TutoTouch() {
 		dragID = -1;
@@ -31,18 +31,18 @@ public class TutoTouch : MonoBehaviour {
 			// same collider, and release fires it.
 			if(currentEvent.type == EventType.MouseDown)
 			{
-				if(mouseMoveOut == false)
-					mouseMoveOut = TouchEvent();
+				if(pressOnButton == false)
+					pressOnButton = TouchEvent();
 			}else if(currentEvent.type == EventType.MouseDrag)
 			{
-				if(mouseMoveOut == true)
-					mouseMoveOut = DragEvent();
+				if(pressOnButton == true)
+					pressOnButton = DragEvent();
 			}else if(currentEvent.type == EventType.MouseUp)
 			{
-				if(mouseMoveOut == true)
+				if(pressOnButton == true)
 				{
 					BtnExecution();
-					mouseMoveOut = false;	
+					pressOnButton = false;	
 				}
 			}
 		}	
@@ -61,14 +61,14 @@ public class TutoTouch : MonoBehaviour {
 			if(strTag == "BtnOver")
 			{
 				BtnObj = BtnHit.collider;
-				ButtonOver M = (ButtonOver)BtnObj.GetComponent("ButtonOver");
-				M.OverImg();	
+				ButtonOver buttonScript = (ButtonOver)BtnObj.GetComponent("ButtonOver");
+				buttonScript.OverImg();	
 				return true;
 			}else if(strTag == "BtnOverNS")
 			{
 				BtnObj = BtnHit.collider;
-				ButtonOver1 M = (ButtonOver1)BtnObj.GetComponent("ButtonOver1");
-                M.OverImg();
+				ButtonOver1 buttonScript = (ButtonOver1)BtnObj.GetComponent("ButtonOver1");
+                buttonScript.OverImg();
 				return true;
 			}else if(strTag == "BtnNoOver")
 			{
@@ -92,8 +92,8 @@ public class TutoTouch : MonoBehaviour {
 			// highlighted.
 			if(BtnObj.tag == "BtnOver")
 			{
-				ButtonOver M = (ButtonOver)BtnObj.GetComponent("ButtonOver");
-				M.BasicImg();
+				ButtonOver buttonScript = (ButtonOver)BtnObj.GetComponent("ButtonOver");
+				buttonScript.BasicImg();
 			}
 			return false;
 		}
@@ -106,18 +106,18 @@ public class TutoTouch : MonoBehaviour {
 		// button.
 		if(strTag == "BtnOver")
 		{
-			ButtonOver M = (ButtonOver)BtnObj.GetComponent("ButtonOver");
-			M.BasicImg();
-			M.Execution();
+			ButtonOver buttonScript = (ButtonOver)BtnObj.GetComponent("ButtonOver");
+			buttonScript.BasicImg();
+			buttonScript.Execution();
 		}else if(strTag == "BtnOverNS")
 		{
-			ButtonOver1 M = (ButtonOver1)BtnObj.GetComponent("ButtonOver1");
-			M.BasicImg();
-			M.Execution();
+			ButtonOver1 buttonScript = (ButtonOver1)BtnObj.GetComponent("ButtonOver1");
+			buttonScript.BasicImg();
+			buttonScript.Execution();
 		}else if(strTag == "BtnNoOver")
 		{
-			ButtonNoOver M = (ButtonNoOver)BtnObj.GetComponent("ButtonNoOver");
-			M.Execution();
+			ButtonNoOver buttonScript = (ButtonNoOver)BtnObj.GetComponent("ButtonNoOver");
+			buttonScript.Execution();
 		}
 	}
 }

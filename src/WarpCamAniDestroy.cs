@@ -5,14 +5,14 @@ using System;
 [System.Serializable]
 public class WarpCamAniDestroy : MonoBehaviour
 {
-	private GameObject StartCamObj;
+	private GameObject TargetCamObj;
 
 	/// <summary>
 	/// The copy starts at the main camera pose, then drifts toward warpCamPosition.
 	/// </summary>
 	public virtual void Awake()
 	{
-		StartCamObj = GameObject.Find("warpCamPosition");
+		TargetCamObj = GameObject.Find("warpCamPosition");
 		GameObject CamObj = GameObject.Find("Main Camera");
 
 		transform.position = CamObj.transform.position;
@@ -30,8 +30,8 @@ public class WarpCamAniDestroy : MonoBehaviour
 	{
 		// Lerping by deltaTime*2 from the current pose eases out and never lands exactly on the
 		// target.
-		transform.position = Vector3.Lerp(transform.position, StartCamObj.transform.position, Time.deltaTime * 2);
-		transform.rotation = Quaternion.Lerp(transform.rotation, StartCamObj.transform.rotation, Time.deltaTime * 2);
+		transform.position = Vector3.Lerp(transform.position, TargetCamObj.transform.position, Time.deltaTime * 2);
+		transform.rotation = Quaternion.Lerp(transform.rotation, TargetCamObj.transform.rotation, Time.deltaTime * 2);
 	}
 
 	/// <summary>

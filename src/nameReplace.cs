@@ -9,14 +9,14 @@ public class nameReplace : MonoBehaviour
     {
         nameText = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
         // landNum 99 uses the marathon name list, values below 99 use the stage list. Above 99
-        // names stays null and the next line fails.
+        // nameListPrefab stays null and the next line fails.
         if (Global.landNum == 99)
-            names = (Transform)
+            nameListPrefab = (Transform)
                 Resources.Load("prefabs/marathonNameList", typeof(Transform));
         else if (Global.landNum < 99)
-            names = (Transform)
+            nameListPrefab = (Transform)
                 Resources.Load("prefabs/stageNameList", typeof(Transform));
-        nameList nameList = (nameList)names.GetComponent(typeof(nameList));
+        nameList nameList = (nameList)nameListPrefab.GetComponent(typeof(nameList));
         nameText.text = nameList.names[Global.stageNum];
     }
 
@@ -29,5 +29,5 @@ public class nameReplace : MonoBehaviour
     }
 
     private TextMesh nameText;
-    private Transform names;
+    private Transform nameListPrefab;
 }

@@ -14,13 +14,13 @@ public class particlesPop : MonoBehaviour
         if (no < particleOBJ.Length)
         {
             audio.PlayOneShot(audio.clip);
-            Transform transform = (Transform)
+            Transform particle = (Transform)
                 UnityEngine.Object.Instantiate(
                     particleOBJ[no],
                     particlePoint[no].transform.position,
                     particlePoint[no].transform.rotation
                 );
-            transform.parent = particlePoint[no].parent;
+            particle.parent = particlePoint[no].parent;
         }
     }
 

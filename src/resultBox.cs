@@ -251,7 +251,7 @@ public class resultBox : MonoBehaviour {
 			// This guard stops the division when the scale is 0, and the previous intCast is kept
 			// then.
 			if(anchorPercentScale != 0)
-				intCast = ((int)((int)((int)rankReward) * (curRatio / anchorPercentScale)));
+				intCast = (int)(rankReward * (curRatio / anchorPercentScale));
 			guageNum.text = "+"+intCast;
 			totalCoinNum.text = ""+(intCast + totalCoin);
 			yield return null;
@@ -280,9 +280,9 @@ public class resultBox : MonoBehaviour {
 				bonusAnim = false;
 				curRatio = getCoinNum;
 			}
-			intCast = ((int)((int)(curRatio)));
+			intCast = (int)curRatio;
 			bonusNum.text = ""+intCast;
-			totalCoinNum.text = ""+((int)intCast + (int)totalCoin);
+			totalCoinNum.text = ""+(intCast + totalCoin);
 			yield return null;
 		}
 		totalCoin = totalCoin+getCoinNum;
@@ -303,10 +303,10 @@ public class resultBox : MonoBehaviour {
 				demeritAnim = false;
 				curRatio = bumpNum;
 			}
-			intCast = ((int)((int)(curRatio)));
+			intCast = (int)curRatio;
 			// Each bump costs 5 coins. For example, 3 bumps show "3 x5" and take 15 off the total.
 			demeritNum.text = ""+intCast+" x5";
-			totalCoinNum.text = ""+((int)(totalCoin - (intCast*5)));
+			totalCoinNum.text = ""+(totalCoin - (intCast*5));
 			yield return null;
 		}
 		// Until this point totalCoin held only this stage's earnings. It is added to Global.coin
