@@ -398,11 +398,11 @@ public class RunRun : MonoBehaviour {
 			if(playFastAndSlow){
 				// Converts seconds to FixedUpdate steps assuming 50 steps per second; changing the
 				// fixed timestep changes the real duration of every board effect.
-				int fastAndSlowTime1 = fastAndSlowTime*50;
+				int fastAndSlowSteps = fastAndSlowTime*50;
 				fastAndSlowCount += 1;
 				// Gauge drains linearly from 283 to 0 over the effect; with fastAndSlowTime 5 the
 				// window is 250 fixed steps, so at step 125 the bar reads (250-125)*283/250 = 141.
-				speedGuageBar =((fastAndSlowTime1-fastAndSlowCount)*283)/fastAndSlowTime1;
+				speedGuageBar =((fastAndSlowSteps-fastAndSlowCount)*283)/fastAndSlowSteps;
 				 // aniSpeed toggles every 10 steps (0 for steps 0-9 of each 20, then 1), giving a
 				 // blink cadence read through _GetAniSpeed.
 				 if(fastAndSlowCount%20 < 10){
@@ -413,7 +413,7 @@ public class RunRun : MonoBehaviour {
 
 				// The effect ends one step after the gauge reaches 0, so the bar can briefly go to
 				// a small negative value before reset.
-				if(fastAndSlowCount>fastAndSlowTime1){
+				if(fastAndSlowCount>fastAndSlowSteps){
 					fastAndSlowCount = 0;
 					maxSpeed = speed1;
 					playFastAndSlow = false;
@@ -1492,11 +1492,11 @@ public class RunRun : MonoBehaviour {
 
 			   	((TextMesh)TimeObj.GetComponent(typeof(TextMesh))).text = strTime;
 
-				int time = ResultScript._GetLastRankRecord();
+				int timeLimit = ResultScript._GetLastRankRecord();
 
-				// The last ranking record is the time limit; the hurry-up event fires once, 10
+				// The last ranking record is the timeLimit limit; the hurry-up event fires once, 10
 				// seconds (1000 hundredths) before it.
-				if(playTimeCnt>time){	//ステージ1実際の残り時間判定
+				if(playTimeCnt>timeLimit){	//ステージ1実際の残り時間判定
 
 					curSpeed = 0;
 
@@ -1504,7 +1504,7 @@ public class RunRun : MonoBehaviour {
 
 				  	SendMessage("MassageTimeOut");		//リスタートアラート出力
 
-				}else if(!isHurryUpPlay && playTimeCnt>(time -1000)){	//この条件を満たしたらハリアップタイム生成
+				}else if(!isHurryUpPlay && playTimeCnt>(timeLimit -1000)){	//この条件を満たしたらハリアップタイム生成
 					ResultScript.HurryUpEvent();
 
 					isHurryUpPlay = true;

@@ -223,7 +223,7 @@ public class TutorialRun : MonoBehaviour
 
 	public virtual bool NumberIsDir()
 	{
-		int result;
+		bool result;
 		if (EventNumber > -1)
 		{
 			// eulerAngles.y is in the range 0 to 360. The bands are 51-80, 17-51, 343-17 (wrapping
@@ -233,30 +233,30 @@ public class TutorialRun : MonoBehaviour
 			switch (EventNumber)
 			{
 			case 0:
-				result = ((!(y <= 51f) && !(y > 80f)) ? 1 : 0);
+				result = (!(y <= 51f) && !(y > 80f));
 				break;
 			case 1:
-				result = ((!(y <= 17f) && !(y > 51f)) ? 1 : 0);
+				result = (!(y <= 17f) && !(y > 51f));
 				break;
 			case 2:
-				result = (((!(y < 0f) && y <= 17f) || (!(y <= 343f) && !(y > 360f))) ? 1 : 0);
+				result = ((!(y < 0f) && y <= 17f) || (!(y <= 343f) && !(y > 360f)));
 				break;
 			case 3:
-				result = ((!(y <= 310f) && !(y > 343f)) ? 1 : 0);
+				result = (!(y <= 310f) && !(y > 343f));
 				break;
 			case 4:
-				result = ((!(y <= 277f) && !(y > 310f)) ? 1 : 0);
+				result = (!(y <= 277f) && !(y > 310f));
 				break;
 			default:
-				result = 0;
+				result = false;
 				break;
 			}
 		}
 		else
 		{
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	public virtual void UIOut()
@@ -303,16 +303,16 @@ public class TutorialRun : MonoBehaviour
 
 	public virtual bool _CompareCurrentPlay(TutorialLevel current)
 	{
-		int result;
+		bool result;
 		if (current != currentPlay)
 		{
-			result = 0;
+			result = false;
 		}
 		else
 		{
-			result = 1;
+			result = true;
 		}
-		return result != 0;
+		return result;
 	}
 
 	public virtual bool _GetFiexedTime()

@@ -4,10 +4,9 @@ using UnityEngine;
 public class linkFaceTitleMaReplace : MonoBehaviour
 {
     /// <summary>
-    /// Stored as object, so the int is boxed; the text still prints the number, with 0 when no lap
-    /// is saved.
+    /// The text prints the number, with 0 when no lap is saved.
     /// </summary>
-    private object marathonLap;
+    private int marathonLap;
 
     public virtual void Start()
     {

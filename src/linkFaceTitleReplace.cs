@@ -12,7 +12,7 @@ public class linkFaceTitleReplace : MonoBehaviour
     public virtual void LoadStageInfo()
     {
         stageInfo = new int[5];
-        for (int i = 0; i < 5; i = checked(i + 1))
+        for (int i = 0; i < 5; i++)
         {
             // Key has the form "stage_<land>_<step>_<stage>", e.g. land 2, step 0, stage 3 gives
             // "stage_2_0_3". A missing key reads as 0.
@@ -27,21 +27,21 @@ public class linkFaceTitleReplace : MonoBehaviour
     public virtual void Start()
     {
         LoadStageInfo();
-        for (int i = 1; i <= 5; i = checked(i + 1))
+        for (int i = 1; i <= 5; i++)
         {
             steps = transform.Find("step0" + i);
             stepMesh = (MeshFilter)steps.GetComponent(typeof(MeshFilter));
             // The saved value indexes faceMesh directly, so faceMesh must have an entry for every
             // value that can be stored.
-            stepMesh.mesh = faceMesh[stageInfo[checked(i - 1)]];
+            stepMesh.mesh = faceMesh[stageInfo[i - 1]];
             Btn_FaceStage faceButton = (Btn_FaceStage)
                 steps.GetComponent(typeof(Btn_FaceStage));
             bool clickable = false;
             // A step is enabled only when its saved value is non-zero. A missing key (0) leaves it
             // disabled.
-            if (stageInfo[checked(i - 1)] != 0)
+            if (stageInfo[i - 1] != 0)
                 clickable = true;
-            faceButton._SetVar(landNum, checked(i - 1), stageNum, clickable);
+            faceButton._SetVar(landNum, i - 1, stageNum, clickable);
         }
     }
 

@@ -18,7 +18,7 @@ public class nextBox : MonoBehaviour
     public virtual void LoadStageInfo()
     {
         stageInfo = new int[5];
-        for (int i = 0; i < 5; i = checked(i + 1))
+        for (int i = 0; i < 5; i++)
         {
             // Same "stage_<land>_<step>_<stage>" key as the title screen, taken from Global
             // instead of fields.
@@ -52,7 +52,7 @@ public class nextBox : MonoBehaviour
     public virtual void stepDisplay()
     {
         MeshFilter meshFilter = null;
-        for (int num = 0; num < 5; num = checked(num + 1))
+        for (int num = 0; num < 5; num++)
         {
             meshFilter = (MeshFilter)
                 stepList[num].transform.Find("step").GetComponent(typeof(MeshFilter));
@@ -69,7 +69,7 @@ public class nextBox : MonoBehaviour
             // Only the last step that matches is kept.
             if (stageInfo[num] == 1 &&
                 num >= 1 &&
-                checked(num - 1) == Global.levelNum &&
+                num - 1 == Global.levelNum &&
                 oldRank == 1)
             {
                 print("tsee!");

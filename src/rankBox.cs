@@ -22,7 +22,7 @@ public class rankBox : MonoBehaviour
         for (
             int i = 0;
             i < numRank.Length;
-            i = checked(i + 1)
+            i++
         )
             numRank[i] = PlayerPrefs.GetInt(
                 "Rank_" + Global.landNum + "_" + Global.levelNum + "_" + Global.stageNum + "_" + i
@@ -86,7 +86,7 @@ public class rankBox : MonoBehaviour
                 meshFilter.mesh = this.faceMesh[1];
             if (numRank[i] <= getRankTime.timeLimit[0] * 100 && numRank[i] != 0)
                 meshFilter.mesh = this.faceMesh[0];
-            i = checked(i + 1);
+            i++;
         }
         yield return new WaitForSeconds(1);
         // rankNo 0 means no highlight. Otherwise it selects child "shadePoint0<rankNo>", so valid
